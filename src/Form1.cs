@@ -506,7 +506,7 @@ namespace FENDARIA
                     pollingAll = new PollingManager(serial, devicesAll);
                     pollingAll.putCurrentDeviceIndex += Serial_putCurrentDeviceIndex;
                     pollingAll.PutDataReceived += Serial_DataReceived;
-                    _ = pollingAll.StartPolling();
+                    pollingAll.StartPolling();
                 }
             }
         }
