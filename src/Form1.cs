@@ -1084,6 +1084,11 @@ namespace FENDARIA
                 // ResumeBinding on the site's currency manager refreshes the labels bound to that
                 // SiteData. Failures are only logged.
                 this.BindingContext[siteList[index]].ResumeBinding();
+                // Mono's PropertyManager.ResumeBinding is empty, so each bound label also reads its value again.
+                foreach (Binding binding in this.BindingContext[siteList[index]].Bindings)
+                {
+                    binding.ReadValue();
+                }
             }
             catch (Exception ex)
             {

@@ -1,0 +1,173 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using FENDARIA.DeviceStandIn;
+using Timer = System.Windows.Forms.Timer;
+
+namespace FENDARIA.Tests
+{
+    /// <summary>Runs a test body on a UI thread of its own, where it waits with messages pumped.</summary>
+    internal static class Ui
+    {
+        public static void Run(Action body)
+        {
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                // As Program.Main does.
+                Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("zh-CN");
+                try { body(); }
+                catch (Exception e) { failure = e; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+                ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        public static bool WaitUntil(Func<bool> condition, int timeoutMs = 10000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > timeoutMs)
+                    return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        public static void Pump(int ms) => WaitUntil(() => false, ms);
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public static void Click(Control parent, string buttonName) => Find<Button>(parent, buttonName).PerformClick();
+
+        /// <summary>Answers the next shown form that matches (a modal dialog, say) from a Forms timer.</summary>
+        public static void Answer(Func<Form, bool> match, Action<Form> act)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (form == null)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        public static bool IsMessageBox(Form form) => form.GetType().Name == "MessageBoxForm";
+
+        /// <summary>The text of a message box, or of the program's own non-blocking message form.</summary>
+        public static string TextOf(Form form)
+        {
+            if (IsMessageBox(form))
+                return (string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+            return string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text));
+        }
+
+        /// <summary>Answers the next message box with the given button and hands its text to the caller.</summary>
+        public static void AnswerMessage(DialogResult answer, Action<string> seen = null)
+        {
+            Answer(IsMessageBox, box =>
+            {
+                seen?.Invoke(TextOf(box));
+                box.DialogResult = answer;
+            });
+        }
+
+        /// <summary>The text of the newest open message (box or non-blocking form) that contains part.</summary>
+        public static bool MessageShown(string part, int timeoutMs = 10000)
+        {
+            return WaitUntil(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && TextOf(f).Contains(part)), timeoutMs);
+        }
+
+        /// <summary>Starts Form1 as the program does, choosing the line's port in the first-start Form3.</summary>
+        public static Form1 StartForm1(Line line)
+        {
+            Answer(f => f is Form3, form3 =>
+            {
+                Find<ComboBox>(form3, "comports").SelectedItem = line.PortName;
+                Click(form3, "OpenPortButton");
+            });
+            var form1 = new Form1();
+            return form1;
+        }
+
+        /// <summary>Closes Form1, answering Yes to its question.</summary>
+        public static void Close(Form1 form1)
+        {
+            AnswerMessage(DialogResult.Yes);
+            form1.Close();
+            WaitUntil(() => form1.IsDisposed, 5000);
+        }
+
+        /// <summary>A fresh program folder: no sites.dat, no history, settings back to their defaults.</summary>
+        public static void FreshStart(int siteNum)
+        {
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sites.dat"));
+            Properties.Settings.Default.Reset();
+            Properties.Settings.Default.SiteNum = siteNum;
+        }
+    }
+
+    /// <summary>A socat pseudo-terminal pair: one end linked as /dev/ttyUSB(n), the device stand-in on the other.</summary>
+    internal sealed class Line : IDisposable
+    {
+        public static readonly string[] Devices =
+        {
+            "--4g=localhost,1883,60,device01,secret01",
+            "addr=1,r=3.25,i=12.5,unit=mA,ralarm=10,ialarm=30,liner=5.7,temp=25.3,sn=2800.25.101",
+            "addr=2,r=18.6,i=3.2,unit=mA,ralarm=10,ialarm=30,check51=fail",
+            "addr=3,r=7.4,i=0.8,unit=A,ralarm=10,ialarm=900",
+        };
+
+        private static int next = 40;
+        private readonly Process socat;
+        private readonly string other;
+        public readonly string PortName;
+        public readonly Bus Bus;
+
+        public Line() : this(Devices) { }
+
+        public Line(params string[] devices)
+        {
+            int n = Interlocked.Increment(ref next);
+            PortName = "/dev/ttyUSB" + n;
+            other = Path.Combine(Path.GetTempPath(), $"fendaria-test-{Process.GetCurrentProcess().Id}-{n}");
+            File.Delete(PortName);
+            socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={PortName} pty,raw,echo=0,link={other}")
+            {
+                UseShellExecute = false,
+            });
+            var watch = Stopwatch.StartNew();
+            while (!(File.Exists(PortName) && File.Exists(other)) && watch.ElapsedMilliseconds < 5000)
+                Thread.Sleep(20);
+            Bus = Bus.Parse(devices);
+            Bus.Open(other);
+        }
+
+        public StandInDevice Device(byte address) => Bus.Devices.Single(d => d.Address == address);
+
+        public void Dispose()
+        {
+            Bus.Close();
+            socat.Kill();
+            socat.WaitForExit();
+            File.Delete(PortName);
+            File.Delete(other);
+        }
+    }
+}
