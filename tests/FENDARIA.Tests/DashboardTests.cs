@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using Xunit;
 
 namespace FENDARIA.Tests
@@ -67,6 +70,115 @@ namespace FENDARIA.Tests
                     Ui.Close(form1);
                 });
             }
+        }
+    
+        [Fact]
+        public void AddingAPointWithCurrentAddsAPanelAndDeletingRemovesTheLast()
+        {
+            using (var line = new Line())
+            {
+                Ui.Run(() =>
+                {
+                    Ui.FreshStart(1);
+                    Form1 form1 = Ui.StartForm1(line);
+                    Ui.Answer(f => f.Text == "请选择", choice => choice.Controls.OfType<Button>().Single(b => b.Text == "带电流").PerformClick());
+                    Ui.ClickControl(Ui.Find<Label>(form1, "AddLabel"));
+                    Assert.Single(form1.Controls.Find("DItemAValue2", true));
+
+                    Ui.AnswerMessage(DialogResult.Yes);
+                    Ui.ClickControl(Ui.Find<Label>(form1, "LabelDItemDel1"));
+                    Assert.Empty(form1.Controls.Find("PanelDItem2", true));
+                    Assert.Single(form1.Controls.Find("PanelDItem1", true));
+                    Ui.Close(form1);
+                });
+            }
+        }
+
+        [Fact]
+        public void ClosingAndReopeningThePortFromTheMenuResumesMonitoring()
+        {
+            using (var line = new Line())
+            {
+                Ui.Run(() =>
+                {
+                    Ui.FreshStart(1);
+                    Form1 form1 = Ui.StartForm1(line);
+                    var serial = Ui.Field<SerialManager>(form1, "serial");
+                    Assert.True(Ui.WaitUntil(() => Ui.Find<Label>(form1, "DItemRValue1").Text == "3.25"));
+
+                    Ui.Answer(f => f is Form3, form3 =>
+                    {
+                        Ui.Click(form3, "ClosePortButton");
+                        Assert.False(serial.IsOpen);
+                        line.Device(1).Registers[0x01] = 444;
+                        Ui.Find<ComboBox>(form3, "comports").SelectedItem = line.PortName;
+                        Ui.Click(form3, "OpenPortButton");
+                    });
+                    form1.MainMenuStrip.Items["MenuItemSerial"].PerformClick();
+                    Assert.True(serial.IsOpen);
+                    Assert.True(Ui.WaitUntil(() => Ui.Find<Label>(form1, "DItemRValue1").Text == "4.44"));
+                    Ui.Close(form1);
+                });
+            }
+        }
+
+        [Fact]
+        public void LanguageSwitchTurnsTheWindowAndLaterDialogsIntoEnglishAndBack()
+        {
+            using (var line = new Line())
+            {
+                Ui.Run(() =>
+                {
+                    Ui.FreshStart(1);
+                    Form1 form1 = Ui.StartForm1(line);
+                    ToolStripItem settings = form1.MainMenuStrip.Items["MenuItemBaseSetting"];
+                    Assert.Equal("基本设置", settings.Text);
+
+                    Ui.ClickControl(Ui.Find<Label>(form1, "ChangeLanguage"));
+                    Assert.Equal("Basic settings", settings.Text);
+                    Assert.Equal("Tel.:", Ui.Find<Label>(form1, "LabelTel").Text);
+                    Assert.Equal("R:", Ui.Find<Label>(form1, "LabelDItemR1").Text);
+                    using (var help = new FormHelp())
+                        Assert.Equal("Help", help.Text);
+
+                    Ui.ClickControl(Ui.Find<Label>(form1, "ChangeLanguage"));
+                    Assert.Equal("基本设置", settings.Text);
+                    Assert.Equal("电阻：", Ui.Find<Label>(form1, "LabelDItemR1").Text);
+                    Ui.Close(form1);
+                });
+            }
+        }
+
+        [Fact]
+        public void ClosingAsksFirstThenStopsPollingClosesThePortAndSavesThePoints()
+        {
+            string sites = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sites.dat");
+            using (var line = new Line())
+            {
+                Ui.Run(() =>
+                {
+                    Ui.FreshStart(2);
+                    Form1 form1 = Ui.StartForm1(line);
+                    var serial = Ui.Field<SerialManager>(form1, "serial");
+                    Ui.AnswerMessage(DialogResult.No);
+                    form1.Close();
+                    Assert.False(form1.IsDisposed);
+                    Assert.True(serial.IsOpen);
+
+                    // The program's own message loop, whose end saves the points, as Program.Main runs it.
+                    Ui.Answer(f => f == form1, f =>
+                    {
+                        Ui.AnswerMessage(DialogResult.Yes);
+                        f.Close();
+                    });
+                    Application.Run(form1);
+                    Assert.False(serial.IsOpen);
+                    Assert.False(Ui.Field<PollingManager>(form1, "pollingAll").IsRunning);
+                });
+            }
+            var saved = (List<SiteData>)new XmlSerializer(typeof(List<SiteData>)).Deserialize(new StringReader(File.ReadAllText(sites)));
+            Assert.Equal(2, saved.Count);
+            Assert.Equal(2, Properties.Settings.Default.SiteNum);
         }
     }
 }

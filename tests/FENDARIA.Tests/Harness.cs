@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -52,6 +53,17 @@ namespace FENDARIA.Tests
 
         public static void Click(Control parent, string buttonName) => Find<Button>(parent, buttonName).PerformClick();
 
+        /// <summary>Clicks a control that has no PerformClick, such as a label.</summary>
+        public static void ClickControl(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
         /// <summary>Answers the next shown form that matches (a modal dialog, say) from a Forms timer.</summary>
         public static void Answer(Func<Form, bool> match, Action<Form> act)
         {
@@ -74,7 +86,7 @@ namespace FENDARIA.Tests
         public static string TextOf(Form form)
         {
             if (IsMessageBox(form))
-                return (string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                return Field<string>(form, "msgbox_text");
             return string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text));
         }
 
