@@ -18,4 +18,4 @@ mono "$root/stubs/DeviceStandIn/bin/Debug/net48/DeviceStandIn.exe" "$line" --4g=
   addr=3,r=7.4,i=0.8,unit=A,ralarm=10,ialarm=900,mode=1,sn=2800.25.103 &
 pids="$pids $!"
 cd "$root/src/bin/Debug/net48"
-MONO_IOMAP=all mono FENDARIA.exe
+FONTCONFIG_FILE="$root/stubs/fonts.conf" MONO_IOMAP=all mono FENDARIA.exe
