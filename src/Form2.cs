@@ -173,7 +173,7 @@ namespace FENDARIA
                     int indexI = 0;
                     timer2.Tick += (se, evt) =>
                     {
-                        pollingSetAll.SendData(devicesAll[indexI].Address, 3, restanceAlarmBytes, 6);
+                        pollingSetAll.SendData(devicesAll[indexI].Address, 9, currentAlarmBytes, 6);
                         Update_DeviceIndexUI(indexI + 1, LanguageManager.GetString("FormHistory_Colums_I"));
                         if (++indexI >= devicesAll.Count)
                         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -11,22 +12,45 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace FENDARIA.Tests
 {
-    /// <summary>Runs a test body on a UI thread of its own, where it waits with messages pumped.</summary>
+    /// <summary>
+    /// Runs test bodies one after another on one UI thread, which pumps messages between them: Mono posts every
+    /// await continuation to the first thread that made a control, as the program's one UI thread is.
+    /// </summary>
     internal static class Ui
     {
+        private static readonly BlockingCollection<Action> Jobs = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            var thread = new Thread(() =>
+            {
+                while (true)
+                {
+                    if (Jobs.TryTake(out Action job, 20))
+                        job();
+                    else
+                        Application.DoEvents();
+                }
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
         public static void Run(Action body)
         {
             Exception failure = null;
-            var thread = new Thread(() =>
+            using (var done = new ManualResetEventSlim())
             {
-                // As Program.Main does.
-                Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("zh-CN");
-                try { body(); }
-                catch (Exception e) { failure = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+                Jobs.Add(() =>
+                {
+                    // As Program.Main does.
+                    Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("zh-CN");
+                    try { body(); }
+                    catch (Exception e) { failure = e; }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
         }
