@@ -55,6 +55,21 @@ namespace FENDARIA.Tests
                 ExceptionDispatchInfo.Capture(failure).Throw();
         }
 
+        /// <summary>Runs body with a port open on a new line, as Form1 hands its own to a dialog.</summary>
+        public static void RunWithPort(Action<Line, SerialManager> body)
+        {
+            using (var line = new Line())
+            {
+                Run(() =>
+                {
+                    var serial = new SerialManager();
+                    serial.Open(line.PortName, 9600);
+                    try { body(line, serial); }
+                    finally { serial.Close(); }
+                });
+            }
+        }
+
         public static bool WaitUntil(Func<bool> condition, int timeoutMs = 10000)
         {
             var watch = Stopwatch.StartNew();
@@ -195,6 +210,10 @@ namespace FENDARIA.Tests
             Bus.Open(other);
         }
 
+        /// <summary>
+        /// A device by its address. Tests set a device's address to 0 to keep it silent while a window with a poller
+        /// opens: Mono can throw inside a NumericUpDown's text box when the first reply lands while the window shows.
+        /// </summary>
         public StandInDevice Device(byte address) => Bus.Devices.Single(d => d.Address == address);
 
         public void Dispose()

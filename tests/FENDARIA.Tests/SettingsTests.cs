@@ -84,6 +84,7 @@ namespace FENDARIA.Tests
                     Form1 form1 = Ui.StartForm1(line);
                     Ui.Answer(f => f is Form4, form4 =>
                     {
+                        line.Bus.Devices[0].Registers[0x02] = 1;
                         Assert.True(Ui.WaitUntil(() => Ui.Find<Button>(form4, "ButtonSetRAlarm").Enabled));
                         Assert.Equal(10, Ui.Find<NumericUpDown>(form4, "RAlarmValue").Value);
                         Assert.Equal(30, Ui.Find<NumericUpDown>(form4, "IAlarmValue").Value);
@@ -116,6 +117,7 @@ namespace FENDARIA.Tests
                         Set("RAlarmValue", 20, "ButtonSetRAlarm", "设置失败");
                         form4.Close();
                     });
+                    line.Device(1).Registers[0x02] = 0;  // silent while the window opens (see Line.Device)
                     Ui.Click(form1, "ButtonDItem1");
                     Assert.Equal("东门设置", Ui.Find<Button>(form1, "ButtonDItem1").Text);
                     Ui.Close(form1);
@@ -126,30 +128,26 @@ namespace FENDARIA.Tests
         [Fact]
         public void SelfCheckReportsPassAndFailAsTheDeviceAnswers()
         {
-            using (var line = new Line())
+            Ui.RunWithPort((line, serial) =>
             {
-                Ui.Run(() =>
+                foreach (var (address, expected) in new[] { (1, "5.1欧姆自检通过"), (2, "5.1欧姆自检失败") })
                 {
-                    var serial = new SerialManager();
-                    serial.Open(line.PortName, 9600);
-                    foreach (var (address, expected) in new[] { (1, "5.1欧姆自检通过"), (2, "5.1欧姆自检失败") })
+                    using (var form4 = new Form4(serial) { siteUrl = address })
                     {
-                        using (var form4 = new Form4(serial) { siteUrl = address })
-                        {
-                            form4.Show();
-                            Assert.True(Ui.WaitUntil(() => Ui.Find<Button>(form4, "Button5Dot1R").Enabled));
-                            string seen = null;
-                            Ui.AnswerMessage(DialogResult.OK, text => seen = text);
-                            Ui.Click(form4, "Button5Dot1R");
-                            Assert.True(Ui.MessageShown("自检中"), "checking " + address);
-                            Assert.True(Ui.WaitUntil(() => seen != null), "seen " + address);
-                            Assert.Equal(expected, seen);
-                            form4.Close();
-                        }
+                        line.Device((byte)address).Registers[0x02] = 0;  // silent while the window opens (see Line.Device)
+                        form4.Show();
+                        line.Bus.Devices[address - 1].Registers[0x02] = (ushort)address;
+                        Assert.True(Ui.WaitUntil(() => Ui.Find<Button>(form4, "Button5Dot1R").Enabled));
+                        string seen = null;
+                        Ui.AnswerMessage(DialogResult.OK, text => seen = text);
+                        Ui.Click(form4, "Button5Dot1R");
+                        Assert.True(Ui.MessageShown("自检中"), "checking " + address);
+                        Assert.True(Ui.WaitUntil(() => seen != null), "seen " + address);
+                        Assert.Equal(expected, seen);
+                        form4.Close();
                     }
-                    serial.Close();
-                });
-            }
+                }
+            });
         }
     }
 }
