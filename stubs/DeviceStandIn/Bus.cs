@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO.Ports;
 using System.Linq;
 using System.Text;
+using System.Threading;
 
 namespace FENDARIA.DeviceStandIn
 {
@@ -147,7 +148,11 @@ namespace FENDARIA.DeviceStandIn
                 var chunk = new byte[port.BytesToRead];
                 port.Read(chunk, 0, chunk.Length);
                 foreach (byte[] reply in Receive(chunk))
+                {
+                    // As on the 9600-baud line: ten bits a byte, after a few milliseconds' turnaround.
+                    Thread.Sleep(5 + reply.Length * 10 * 1000 / 9600);
                     port.Write(reply, 0, reply.Length);
+                }
             };
             port.Open();
         }
