@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using FENDARIA.DeviceStandIn;
 using Xunit;
 
 namespace FENDARIA.Tests
@@ -82,9 +83,10 @@ namespace FENDARIA.Tests
                 {
                     Ui.FreshStart(1);
                     Form1 form1 = Ui.StartForm1(line);
+                    StandInDevice device1 = line.Device(1);
                     Ui.Answer(f => f is Form4, form4 =>
                     {
-                        line.Bus.Devices[0].Registers[0x02] = 1;
+                        device1.Registers[0x02] = 1;
                         Assert.True(Ui.WaitUntil(() => Ui.Find<Button>(form4, "ButtonSetRAlarm").Enabled));
                         Assert.Equal(10, Ui.Find<NumericUpDown>(form4, "RAlarmValue").Value);
                         Assert.Equal(30, Ui.Find<NumericUpDown>(form4, "IAlarmValue").Value);
@@ -105,19 +107,19 @@ namespace FENDARIA.Tests
                         Set("RAlarmValue", 12, "ButtonSetRAlarm", "设置成功");
                         Set("IAlarmValue", 40, "ButtonSetIAlarm", "设置成功");
                         Set("LineRValue", 6.2m, "ButtonSetLineR", "设置成功");
-                        Assert.Equal(new ushort[] { 12, 40, 62 }, new[] { line.Device(1).Registers[0x03], line.Device(1).Registers[0x09], line.Device(1).Registers[0x06] });
+                        Assert.Equal(new ushort[] { 12, 40, 62 }, new[] { device1.Registers[0x03], device1.Registers[0x09], device1.Registers[0x06] });
 
                         Assert.True(Ui.WaitUntil(() => Ui.Find<RadioButton>(form4, "RadioControlMode").Enabled));
                         Ui.AnswerMessage(DialogResult.OK);
                         Ui.Find<RadioButton>(form4, "RadioControlMode").Checked = true;
-                        Assert.True(Ui.WaitUntil(() => line.Device(1).Registers[0x05] == 1));
+                        Assert.True(Ui.WaitUntil(() => device1.Registers[0x05] == 1));
 
                         Ui.Find<TextBox>(form4, "SiteName").Text = "东门";
-                        line.Device(1).Registers[0x02] = 9;  // the device no longer answers at address 1
+                        device1.Registers[0x02] = 9;  // the device no longer answers at address 1
                         Set("RAlarmValue", 20, "ButtonSetRAlarm", "设置失败");
                         form4.Close();
                     });
-                    line.Device(1).Registers[0x02] = 0;  // silent while the window opens (see Line.Device)
+                    device1.Registers[0x02] = 0;  // silent while the window opens (see Line.Device)
                     Ui.Click(form1, "ButtonDItem1");
                     Assert.Equal("东门设置", Ui.Find<Button>(form1, "ButtonDItem1").Text);
                     Ui.Close(form1);
@@ -134,9 +136,10 @@ namespace FENDARIA.Tests
                 {
                     using (var form4 = new Form4(serial) { siteUrl = address })
                     {
-                        line.Device((byte)address).Registers[0x02] = 0;  // silent while the window opens (see Line.Device)
+                        StandInDevice device = line.Device((byte)address);
+                        device.Registers[0x02] = 0;  // silent while the window opens (see Line.Device)
                         form4.Show();
-                        line.Bus.Devices[address - 1].Registers[0x02] = (ushort)address;
+                        device.Registers[0x02] = (ushort)address;
                         Assert.True(Ui.WaitUntil(() => Ui.Find<Button>(form4, "Button5Dot1R").Enabled));
                         string seen = null;
                         Ui.AnswerMessage(DialogResult.OK, text => seen = text);
