@@ -45,108 +45,84 @@ namespace FENDARIA.Tests
         [Fact]
         public void DashboardShowsReadingsUnitsAlarmOfflineAndSavesHistory()
         {
-            using (var line = new Line())
+            DateTime start = DateTime.Now;
+            Ui.RunWithForm1(4, (line, form1) =>
             {
-                Ui.Run(() =>
-                {
-                    DateTime start = DateTime.Now;
-                    Ui.FreshStart(4);
-                    Form1 form1 = Ui.StartForm1(line);
-                    Label Of(string name, int address) => Ui.Find<Label>(form1, name + address);
+                Label Of(string name, int address) => Ui.Find<Label>(form1, name + address);
 
-                    Assert.True(Ui.WaitUntil(() => Of("DItemRValue", 3).Text == "7.40", 20000));
-                    Assert.Equal("3.25", Of("DItemRValue", 1).Text);
-                    Assert.Equal("12.5", Of("DItemAValue", 1).Text);
-                    Assert.Equal("mA", Of("DItemAUnit", 1).Text);
-                    Assert.Equal(Color.White, Of("DItemRValue", 1).ForeColor);
-                    Assert.Equal(Color.Red, Of("DItemRValue", 2).ForeColor);
-                    Assert.Equal("🔊", Of("DItemAlarmStatusLabel", 2).Text);
-                    Assert.Equal("0.8", Of("DItemAValue", 3).Text);
-                    Assert.Equal("A", Of("DItemAUnit", 3).Text);
-                    Assert.True(Ui.WaitUntil(() => Of("DItemRValue", 4).ForeColor == Color.Yellow, 20000));
+                Assert.True(Ui.WaitUntil(() => Of("DItemRValue", 3).Text == "7.40", 20000));
+                Assert.Equal("3.25", Of("DItemRValue", 1).Text);
+                Assert.Equal("12.5", Of("DItemAValue", 1).Text);
+                Assert.Equal("mA", Of("DItemAUnit", 1).Text);
+                Assert.Equal(Color.White, Of("DItemRValue", 1).ForeColor);
+                Assert.Equal(Color.Red, Of("DItemRValue", 2).ForeColor);
+                Assert.Equal("🔊", Of("DItemAlarmStatusLabel", 2).Text);
+                Assert.Equal("0.8", Of("DItemAValue", 3).Text);
+                Assert.Equal("A", Of("DItemAUnit", 3).Text);
+                Assert.True(Ui.WaitUntil(() => Of("DItemRValue", 4).ForeColor == Color.Yellow, 20000));
 
-                    var saved = new HistoryManager().QueryByTimeRange(start, DateTime.Now);
-                    Assert.Equal(new[] { 1, 2, 3 }, saved.Select(r => r.Address).Distinct().OrderBy(a => a));
-                    Ui.Close(form1);
-                });
-            }
+                var saved = new HistoryManager().QueryByTimeRange(start, DateTime.Now);
+                Assert.Equal(new[] { 1, 2, 3 }, saved.Select(r => r.Address).Distinct().OrderBy(a => a));
+            });
         }
     
         [Fact]
         public void AddingAPointWithCurrentAddsAPanelAndDeletingRemovesTheLast()
         {
-            using (var line = new Line())
+            Ui.RunWithForm1(1, (line, form1) =>
             {
-                Ui.Run(() =>
-                {
-                    Ui.FreshStart(1);
-                    Form1 form1 = Ui.StartForm1(line);
-                    Ui.Answer(f => f.Text == "请选择", choice => choice.Controls.OfType<Button>().Single(b => b.Text == "带电流").PerformClick());
-                    Ui.ClickControl(Ui.Find<Label>(form1, "AddLabel"));
-                    Assert.Single(form1.Controls.Find("DItemAValue2", true));
+                Ui.Answer(f => f.Text == "请选择", choice => choice.Controls.OfType<Button>().Single(b => b.Text == "带电流").PerformClick());
+                Ui.ClickControl(Ui.Find<Label>(form1, "AddLabel"));
+                Assert.Single(form1.Controls.Find("DItemAValue2", true));
 
-                    Ui.AnswerMessage(DialogResult.Yes);
-                    Ui.ClickControl(Ui.Find<Label>(form1, "LabelDItemDel1"));
-                    Assert.Empty(form1.Controls.Find("PanelDItem2", true));
-                    Assert.Single(form1.Controls.Find("PanelDItem1", true));
-                    Ui.Close(form1);
-                });
-            }
+                Ui.AnswerMessage(DialogResult.Yes);
+                Ui.ClickControl(Ui.Find<Label>(form1, "LabelDItemDel1"));
+                Assert.Empty(form1.Controls.Find("PanelDItem2", true));
+                Assert.Single(form1.Controls.Find("PanelDItem1", true));
+            });
         }
 
         [Fact]
         public void ClosingAndReopeningThePortFromTheMenuResumesMonitoring()
         {
-            using (var line = new Line())
+            Ui.RunWithForm1(1, (line, form1) =>
             {
-                Ui.Run(() =>
-                {
-                    Ui.FreshStart(1);
-                    Form1 form1 = Ui.StartForm1(line);
-                    var serial = Ui.Field<SerialManager>(form1, "serial");
-                    Assert.True(Ui.WaitUntil(() => Ui.Find<Label>(form1, "DItemRValue1").Text == "3.25"));
+                var serial = Ui.Field<SerialManager>(form1, "serial");
+                Assert.True(Ui.WaitUntil(() => Ui.Find<Label>(form1, "DItemRValue1").Text == "3.25"));
 
-                    Ui.Answer(f => f is Form3, form3 =>
-                    {
-                        Ui.Click(form3, "ClosePortButton");
-                        Assert.False(serial.IsOpen);
-                        line.Device(1).Registers[0x01] = 444;
-                        Ui.Find<ComboBox>(form3, "comports").SelectedItem = line.PortName;
-                        Ui.Click(form3, "OpenPortButton");
-                    });
-                    form1.MainMenuStrip.Items["MenuItemSerial"].PerformClick();
-                    Assert.True(serial.IsOpen);
-                    Assert.True(Ui.WaitUntil(() => Ui.Find<Label>(form1, "DItemRValue1").Text == "4.44"));
-                    Ui.Close(form1);
+                Ui.Answer(f => f is Form3, form3 =>
+                {
+                    Ui.Click(form3, "ClosePortButton");
+                    Assert.False(serial.IsOpen);
+                    line.Device(1).Registers[0x01] = 444;
+                    Ui.Find<ComboBox>(form3, "comports").SelectedItem = line.PortName;
+                    Ui.Click(form3, "OpenPortButton");
                 });
-            }
+                form1.MainMenuStrip.Items["MenuItemSerial"].PerformClick();
+                Assert.True(serial.IsOpen);
+                Assert.True(Ui.WaitUntil(() => Ui.Find<Label>(form1, "DItemRValue1").Text == "4.44"));
+            });
         }
 
         [Fact]
         public void LanguageSwitchTurnsTheWindowAndLaterDialogsIntoEnglishAndBack()
         {
-            using (var line = new Line())
+            Ui.RunWithForm1(1, (line, form1) =>
             {
-                Ui.Run(() =>
-                {
-                    Ui.FreshStart(1);
-                    Form1 form1 = Ui.StartForm1(line);
-                    ToolStripItem settings = form1.MainMenuStrip.Items["MenuItemBaseSetting"];
-                    Assert.Equal("基本设置", settings.Text);
+                ToolStripItem settings = form1.MainMenuStrip.Items["MenuItemBaseSetting"];
+                Assert.Equal("基本设置", settings.Text);
 
-                    Ui.ClickControl(Ui.Find<Label>(form1, "ChangeLanguage"));
-                    Assert.Equal("Basic settings", settings.Text);
-                    Assert.Equal("Tel.:", Ui.Find<Label>(form1, "LabelTel").Text);
-                    Assert.Equal("R:", Ui.Find<Label>(form1, "LabelDItemR1").Text);
-                    using (var help = new FormHelp())
-                        Assert.Equal("Help", help.Text);
+                Ui.ClickControl(Ui.Find<Label>(form1, "ChangeLanguage"));
+                Assert.Equal("Basic settings", settings.Text);
+                Assert.Equal("Tel.:", Ui.Find<Label>(form1, "LabelTel").Text);
+                Assert.Equal("R:", Ui.Find<Label>(form1, "LabelDItemR1").Text);
+                using (var help = new FormHelp())
+                    Assert.Equal("Help", help.Text);
 
-                    Ui.ClickControl(Ui.Find<Label>(form1, "ChangeLanguage"));
-                    Assert.Equal("基本设置", settings.Text);
-                    Assert.Equal("电阻：", Ui.Find<Label>(form1, "LabelDItemR1").Text);
-                    Ui.Close(form1);
-                });
-            }
+                Ui.ClickControl(Ui.Find<Label>(form1, "ChangeLanguage"));
+                Assert.Equal("基本设置", settings.Text);
+                Assert.Equal("电阻：", Ui.Find<Label>(form1, "LabelDItemR1").Text);
+            });
         }
 
         [Fact]

@@ -157,6 +157,21 @@ namespace FENDARIA.Tests
             return form1;
         }
 
+        /// <summary>Runs body with Form1 started on a new line with that many points, and closes it after.</summary>
+        public static void RunWithForm1(int siteNum, Action<Line, Form1> body)
+        {
+            using (var line = new Line())
+            {
+                Run(() =>
+                {
+                    FreshStart(siteNum);
+                    Form1 form1 = StartForm1(line);
+                    body(line, form1);
+                    Close(form1);
+                });
+            }
+        }
+
         /// <summary>Closes Form1, answering Yes to its question.</summary>
         public static void Close(Form1 form1)
         {

@@ -49,82 +49,70 @@ namespace FENDARIA.Tests
         [Fact]
         public void SettingAllPointsSendsTheResistanceThenTheCurrentThresholdToEveryDevice()
         {
-            using (var line = new Line())
+            Ui.RunWithForm1(3, (line, form1) =>
             {
-                Ui.Run(() =>
+                Ui.Answer(f => f is Form2, form2 =>
                 {
-                    Ui.FreshStart(3);
-                    Form1 form1 = Ui.StartForm1(line);
-                    Ui.Answer(f => f is Form2, form2 =>
-                    {
-                        Ui.Find<NumericUpDown>(form2, "AllRAlarm").Value = 15;
-                        Ui.Find<NumericUpDown>(form2, "AllIAlarm").Value = 45;
-                        Ui.Click(form2, "SetAllAlarmButton");
-                        Assert.True(Ui.WaitUntil(() => Ui.Find<Label>(form2, "LabelSetSatus").Text == "所有测点电阻和电流报警值设置完成"));
-                        Ui.Click(form2, "ExitBaseSetButton");
-                    });
-                    form1.MainMenuStrip.Items["MenuItemBaseSetting"].PerformClick();
-                    foreach (byte address in new byte[] { 1, 2, 3 })
-                    {
-                        Assert.Equal(15, line.Device(address).Registers[0x03]);
-                        Assert.Equal(45, line.Device(address).Registers[0x09]);
-                    }
-                    Ui.Close(form1);
+                    Ui.Find<NumericUpDown>(form2, "AllRAlarm").Value = 15;
+                    Ui.Find<NumericUpDown>(form2, "AllIAlarm").Value = 45;
+                    Ui.Click(form2, "SetAllAlarmButton");
+                    Assert.True(Ui.WaitUntil(() => Ui.Find<Label>(form2, "LabelSetSatus").Text == "所有测点电阻和电流报警值设置完成"));
+                    Ui.Click(form2, "ExitBaseSetButton");
                 });
-            }
+                form1.MainMenuStrip.Items["MenuItemBaseSetting"].PerformClick();
+                foreach (byte address in new byte[] { 1, 2, 3 })
+                {
+                    Assert.Equal(15, line.Device(address).Registers[0x03]);
+                    Assert.Equal(45, line.Device(address).Registers[0x09]);
+                }
+            });
         }
 
         [Fact]
         public void PointSettingsShowTheDeviceWriteItsValuesAndModeAndReportFailure()
         {
-            using (var line = new Line())
+            Ui.RunWithForm1(1, (line, form1) =>
             {
-                Ui.Run(() =>
+                StandInDevice device1 = line.Device(1);
+                Ui.Answer(f => f is Form4, form4 =>
                 {
-                    Ui.FreshStart(1);
-                    Form1 form1 = Ui.StartForm1(line);
-                    StandInDevice device1 = line.Device(1);
-                    Ui.Answer(f => f is Form4, form4 =>
+                    device1.Registers[0x02] = 1;
+                    Assert.True(Ui.WaitUntil(() => Ui.Find<Button>(form4, "ButtonSetRAlarm").Enabled));
+                    Assert.Equal(10, Ui.Find<NumericUpDown>(form4, "RAlarmValue").Value);
+                    Assert.Equal(30, Ui.Find<NumericUpDown>(form4, "IAlarmValue").Value);
+                    Assert.Equal(5.7m, Ui.Find<NumericUpDown>(form4, "LineRValue").Value);
+                    Assert.Equal("25.3", Ui.Find<TextBox>(form4, "DTValue").Text);
+                    Assert.True(Ui.Find<RadioButton>(form4, "RadioRealMode").Checked);
+
+                    void Set(string field, decimal value, string button, string expected)
                     {
-                        device1.Registers[0x02] = 1;
-                        Assert.True(Ui.WaitUntil(() => Ui.Find<Button>(form4, "ButtonSetRAlarm").Enabled));
-                        Assert.Equal(10, Ui.Find<NumericUpDown>(form4, "RAlarmValue").Value);
-                        Assert.Equal(30, Ui.Find<NumericUpDown>(form4, "IAlarmValue").Value);
-                        Assert.Equal(5.7m, Ui.Find<NumericUpDown>(form4, "LineRValue").Value);
-                        Assert.Equal("25.3", Ui.Find<TextBox>(form4, "DTValue").Text);
-                        Assert.True(Ui.Find<RadioButton>(form4, "RadioRealMode").Checked);
+                        Assert.True(Ui.WaitUntil(() => Ui.Find<Button>(form4, button).Enabled), "enabled " + button);
+                        Ui.Find<NumericUpDown>(form4, field).Value = value;
+                        string seen = null;
+                        Ui.AnswerMessage(DialogResult.OK, text => seen = text);
+                        Ui.Click(form4, button);
+                        Assert.True(Ui.WaitUntil(() => seen != null), "seen " + button);
+                        Assert.Equal(expected, seen);
+                    }
+                    Set("RAlarmValue", 12, "ButtonSetRAlarm", "设置成功");
+                    Set("IAlarmValue", 40, "ButtonSetIAlarm", "设置成功");
+                    Set("LineRValue", 6.2m, "ButtonSetLineR", "设置成功");
+                    Assert.Equal(new ushort[] { 12, 40, 62 }, new[] { device1.Registers[0x03], device1.Registers[0x09], device1.Registers[0x06] });
 
-                        void Set(string field, decimal value, string button, string expected)
-                        {
-                            Assert.True(Ui.WaitUntil(() => Ui.Find<Button>(form4, button).Enabled), "enabled " + button);
-                            Ui.Find<NumericUpDown>(form4, field).Value = value;
-                            string seen = null;
-                            Ui.AnswerMessage(DialogResult.OK, text => seen = text);
-                            Ui.Click(form4, button);
-                            Assert.True(Ui.WaitUntil(() => seen != null), "seen " + button);
-                            Assert.Equal(expected, seen);
-                        }
-                        Set("RAlarmValue", 12, "ButtonSetRAlarm", "设置成功");
-                        Set("IAlarmValue", 40, "ButtonSetIAlarm", "设置成功");
-                        Set("LineRValue", 6.2m, "ButtonSetLineR", "设置成功");
-                        Assert.Equal(new ushort[] { 12, 40, 62 }, new[] { device1.Registers[0x03], device1.Registers[0x09], device1.Registers[0x06] });
+                    Assert.True(Ui.WaitUntil(() => Ui.Find<RadioButton>(form4, "RadioControlMode").Enabled));
+                    Ui.AnswerMessage(DialogResult.OK);
+                    Ui.Find<RadioButton>(form4, "RadioControlMode").Checked = true;
+                    Assert.True(Ui.WaitUntil(() => device1.Registers[0x05] == 1));
 
-                        Assert.True(Ui.WaitUntil(() => Ui.Find<RadioButton>(form4, "RadioControlMode").Enabled));
-                        Ui.AnswerMessage(DialogResult.OK);
-                        Ui.Find<RadioButton>(form4, "RadioControlMode").Checked = true;
-                        Assert.True(Ui.WaitUntil(() => device1.Registers[0x05] == 1));
-
-                        Ui.Find<TextBox>(form4, "SiteName").Text = "东门";
-                        device1.Registers[0x02] = 9;  // the device no longer answers at address 1
-                        Set("RAlarmValue", 20, "ButtonSetRAlarm", "设置失败");
-                        form4.Close();
-                    });
-                    device1.Registers[0x02] = 0;  // silent while the window opens (see Line.Device)
-                    Ui.Click(form1, "ButtonDItem1");
-                    Assert.Equal("东门设置", Ui.Find<Button>(form1, "ButtonDItem1").Text);
-                    Ui.Close(form1);
+                    Ui.Find<TextBox>(form4, "SiteName").Text = "东门";
+                    device1.Registers[0x02] = 9;  // the device no longer answers at address 1
+                    Set("RAlarmValue", 20, "ButtonSetRAlarm", "设置失败");
+                    form4.Close();
                 });
-            }
+                device1.Registers[0x02] = 0;  // silent while the window opens (see Line.Device)
+                Ui.Click(form1, "ButtonDItem1");
+                Assert.Equal("东门设置", Ui.Find<Button>(form1, "ButtonDItem1").Text);
+            });
         }
 
         [Fact]
