@@ -48,7 +48,7 @@ namespace System.IO.Ports
         private static extern IntPtr SysWrite(int fd, byte[] buffer, IntPtr count);
 
         [DllImport("libc", EntryPoint = "poll", SetLastError = true)]
-        private static extern int SysPoll([In, Out] PollFd[] fds, uint count, int timeoutMs);
+        private static extern int SysPoll([In, Out] PollFd[] fds, UIntPtr count, int timeoutMs);  // nfds_t: unsigned long
 
         private readonly List<byte> received = new List<byte>();
         private int fd = -1;
@@ -93,7 +93,7 @@ namespace System.IO.Ports
             while (fd == handle)
             {
                 fds[0].Revents = 0;
-                if (SysPoll(fds, 1, 100) <= 0 || fd != handle)
+                if (SysPoll(fds, (UIntPtr)1, 100) <= 0 || fd != handle)
                     continue;
                 if ((fds[0].Revents & POLLIN) == 0)
                     return;  // hang-up or error: the line is gone
