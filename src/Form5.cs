@@ -242,7 +242,7 @@ namespace FENDARIA
                         break;
                     case "0203new":
                         ChangeAllButton(true);
-                        Utils.ShowNonBlockingMessage(LanguageManager.GetString("Form5GetBox_NewAddrIsFond"), 3000);
+                        this.Invoke(new Action(() => { Utils.ShowNonBlockingMessage(LanguageManager.GetString("Form5GetBox_NewAddrIsFond"), 3000); }));
                         break;
                     case "0206":
                         ChangeAllButton(true);

@@ -60,6 +60,7 @@ namespace FENDARIA.Tests
                     OnceEnabled(form5, "ButtonSetUrl");
                     Ui.Click(form5, "ButtonSetUrl");
                     Assert.True(Ui.MessageShown("新地址已被其他设备占用"));
+                    Assert.True(Ui.WaitUntil(() => !Ui.MessageShown("新地址已被其他设备占用", 0), 5000), "the message closes after its 3 s");
                     ChooseAddress(form5, "9");
                     OnceEnabled(form5, "ButtonSetUrl");
                     Ui.Click(form5, "ButtonSetUrl");
