@@ -545,7 +545,10 @@ namespace FENDARIA
         /// </summary>
         private void resetPanel()
         {
+            // The old panels are disposed of, so their window handles go with them.
+            var oldPanels = ParentPanel.Controls.Cast<Control>().ToList();
             ParentPanel.Controls.Clear();
+            oldPanels.ForEach(panel => panel.Dispose());
 
             //处理siteList:主操作不添加 行数剔除了
             if (siteList.Count > siteNum)

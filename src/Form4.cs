@@ -165,9 +165,11 @@ namespace FENDARIA {
                         // Checked here raises CheckedChanged, which relies on controlModeFlag so
                         // that it does not write the mode back.
                         if (ushorts[4] == 0 && !RadioRealMode.Checked) {
+                            controlModeFlag = -1;
                             RadioRealMode.Checked = true;
                         }
                         else if (ushorts[4] == 1 && !RadioControlMode.Checked) {
+                            controlModeFlag = -1;
                             RadioControlMode.Checked = true;
                         }
                         // Register 5 holds line resistance in tenths of an ohm. The editType guard
@@ -317,8 +319,10 @@ namespace FENDARIA {
                     }
                 }
             }
-            // Every path except the self-check write restarts polling. The controls return 2 s
-            // later.
+            // Every path except the self-check write restarts polling, unless the window has
+            // closed meanwhile. The controls return 2 s later.
+            if (this.IsDisposed)
+                return;
             pollingSingle.StartPolling();
             await Task.Delay(2000);
             ChangeButtonStatus(true);

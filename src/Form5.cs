@@ -191,13 +191,20 @@ namespace FENDARIA
                 {
                     return ;
                 }
+                // The tag is taken on the window's thread, as T_Tick takes it, so the two never
+                // take the same tag.
+                string command = null;
                 this.Invoke((MethodInvoker)(() =>
                 {
                     T.Stop();
+                    if (codeList.Count > 0)
+                    {
+                        command = codeList[0];
+                        codeList.RemoveAt(0);
+                    }
                 }));
-                Console.WriteLine(codeList[0] + "收到回复" + DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString());
-                string command = codeList[0];
-                codeList.RemoveAt(0);
+                if (command == null) return;
+                Console.WriteLine(command + "收到回复" + DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString());
 
                 byte address;
                 byte[] data;
@@ -263,16 +270,15 @@ namespace FENDARIA
                         // unit: 1 means A and any other value means mA. This is why the current
                         // read asks for two registers.
                         double curent =dataWords[0] / (10.0);
-                        if( dataWords[1] == (ushort)1)
-                        {
-                            IUnitValue.Text = "A";
-                        }else
-                        {
-                            IUnitValue.Text = "mA";
-                        }
                         IValue.Invoke((Action)(() =>
                         {
-                            
+                            if( dataWords[1] == (ushort)1)
+                            {
+                                IUnitValue.Text = "A";
+                            }else
+                            {
+                                IUnitValue.Text = "mA";
+                            }
                             IValue.Text = curent.ToString("0.0") + IUnitValue.Text == "50000.0A" ? "OL" : curent.ToString("0.0");
                            
                         }));
@@ -399,7 +405,7 @@ namespace FENDARIA
         private void T_Tick(object sender, EventArgs e)//执行的操作
         {
             Console.WriteLine("每一秒执行一次");
-            Console.WriteLine("codeList[0]:"+codeList[0]);
+            Console.WriteLine("codeList[0]:"+codeList.FirstOrDefault());
             if (codeList.Count > 0)
             {
                 // A tick means codeList[0] got no reply within T's 1000 ms interval. The tag
@@ -423,7 +429,8 @@ namespace FENDARIA
 
                 }
                 codeList.RemoveAt(0);
-                ChangeAllButton(true);
+                // The buttons stay locked while the address write just sent waits for its reply.
+                ChangeAllButton(codeList.Count == 0);
                 // Once no tag is waiting, the timer stops and replies are no longer routed to this
                 // form.
                 if (codeList.Count == 0)

@@ -142,6 +142,13 @@ namespace FENDARIA
         }
         private void Serial_DataReceived(byte[] obj)
         {
+            // Handled on the window's thread, as Timer1_Tick is, so a reply and a time-out never
+            // take the head of codeList at once.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action(() => Serial_DataReceived(obj)));
+                return;
+            }
             // A reply that arrives with no request pending is dropped and not buffered.
             if (codeList.Count == 0)
             {
@@ -156,9 +163,9 @@ namespace FENDARIA
                 receiveCount += obj.Length;
                 // A Modbus RTU reply is address, function code, byte count, data, then two CRC
                 // bytes, so a complete frame has byte count = received length − 5. A wrong address
-                // or function code, or more bytes than the count announces, throws away everything
-                // buffered so far.
-                if (receiveData[2] < receiveCount - 5 || receiveData[0] != address || receiveData[1] != 0x03)
+                // or function code (once it has arrived), or more bytes than the count announces,
+                // throws away everything buffered so far.
+                if (receiveData[2] < receiveCount - 5 || receiveData[0] != address || (receiveCount > 1 && receiveData[1] != 0x03))
                 {
                     Console.WriteLine("数据格式错误-----");
                     receiveCount = 0;

@@ -62,8 +62,9 @@ namespace FENDARIA
 
         private void CreateChart()
         {
-            // Each query removes the previous chart and builds a new one with fresh handlers. With
-            // no records, the tab is left empty.
+            // Each query or delete disposes of the previous chart and builds a new one with fresh
+            // handlers. With no records, the tab is left empty.
+            chart1?.Dispose();
             this.PageChart.Controls.Clear();
             if (deviceHistoryRecords.Count == 0)
                 return;
@@ -410,6 +411,7 @@ namespace FENDARIA
                 string[] t = dateTimePicker1.Text.Split('-');
                 // Deletes only this device's readings for the chosen month.
                 historyManager.DeleteDeviceDataInMonthNum(int.Parse(t[0]), int.Parse(t[1]), address);
+                CreateChart();
             }
         }
 
@@ -449,6 +451,7 @@ namespace FENDARIA
                 string[] t = dateTimePicker1.Text.Split('-');
                 // Deletes the chosen month's readings for every device, not just this one.
                 historyManager.DeleteDataByYearAndMonth(int.Parse(t[0]), int.Parse(t[1]));
+                CreateChart();
             }
         }
     }

@@ -227,7 +227,7 @@ namespace FENDARIA
                 sw.WriteLine("Timestamp,Address,RValue,IValue,Unit");
                 foreach (var r in records)
                 {
-                    sw.WriteLine($"{r.Timestamp:o},{r.Address},{r.RValue},{r.IValue},{r.Unit}");
+                    sw.WriteLine(FormattableString.Invariant($"{r.Timestamp:o},{r.Address},{r.RValue},{r.IValue},{r.Unit}"));
                 }
             }
         }

@@ -79,7 +79,7 @@ namespace FENDARIA
                 if (response.Length < 8) return false;
 
                 ushort crcCalc = ComputeCRC(response, 6);
-                ushort crcRecv = (ushort)(response[response.Length - 2] | (response[response.Length - 1] << 8));
+                ushort crcRecv = (ushort)(response[6] | (response[7] << 8));
                 if (crcCalc != crcRecv) return false;
 
                 data = new byte[2];

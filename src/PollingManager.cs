@@ -173,6 +173,11 @@ namespace FENDARIA
                     {
                         Console.WriteLine($"轮询线程异常：{ex}");
                     }
+                    finally
+                    {
+                        // However the loop ends, polling counts as stopped and can be started again.
+                        _running = false;
+                    }
                 }, _cts.Token);
             }
         }
@@ -279,8 +284,9 @@ namespace FENDARIA
         {
             // Example: with 3 devices and a pass that took 400 ms, this waits 600 ms before the
             // command index advances. A pass of 1000 ms or more gets no wait.
-            _deviceIndex++;
-            if (_deviceIndex >= _devices.Count)
+            // The index never passes the last device, even for a moment, as the receive handler
+            // reads it on the serial thread.
+            if (_deviceIndex + 1 >= _devices.Count)
             {
                 _deviceIndex = 0;
                 _commandIndex++;
@@ -298,6 +304,10 @@ namespace FENDARIA
                 {
                     _commandIndex = 0; // 回到第一个指令
                 }
+            }
+            else
+            {
+                _deviceIndex++;
             }
         }
 
@@ -643,7 +653,7 @@ namespace FENDARIA
             {
                 // CRC失败，丢一个字节重新找帧头
                 buffer.RemoveAt(0);
-                return false;
+                return TryExtractFrame(buffer, out frame);
             }
 
             // 匹配成功后，移除已处理的帧数据

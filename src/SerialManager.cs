@@ -157,12 +157,14 @@ namespace FENDARIA
         private void OnDataReceived(object sender, SerialDataReceivedEventArgs e)
         {
 
-            // Reads exactly what is buffered; an event with nothing to read is ignored.
+            // Reads what is buffered and hands on what the read returned; an event with nothing
+            // to read is ignored.
             int bytes = Port.BytesToRead;
             if (bytes < 1)
                 return;
             byte[] buffer = new byte[bytes];
-            Port.Read(buffer, 0, bytes);
+            bytes = Port.Read(buffer, 0, bytes);
+            Array.Resize(ref buffer, bytes);
             DataReceived?.Invoke(buffer);
 
 

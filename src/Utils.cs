@@ -161,7 +161,8 @@ namespace FENDARIA
             customMessageBox.Controls.Add(buttonNo);
 
             // 显示自定义消息框并返回结果
-            return customMessageBox.ShowDialog();
+            using (customMessageBox)
+                return customMessageBox.ShowDialog();
         }
     }
 }

@@ -34,13 +34,17 @@ namespace FENDARIA.Tests
                     Assert.Equal(new object[] { (byte)1, (byte)2, (byte)3 }, addresses.Items.Cast<object>());
                     Ui.Pump(2500);  // as a user would: the scan's last poll ends and lets go of the line
 
+                    var unit = Ui.Find<Label>(form5, "IUnitValue");
+                    bool offThread = false;
+                    unit.TextChanged += (s, e) => offThread |= unit.InvokeRequired;
                     ChooseAddress(form5, "3");
                     Ui.Click(form5, "ButtonReadR");
                     Assert.True(Ui.WaitUntil(() => Ui.Find<TextBox>(form5, "RValue").Text == "7.40"));
                     OnceEnabled(form5, "ButtonReadI");
                     Ui.Click(form5, "ButtonReadI");
                     Assert.True(Ui.WaitUntil(() => Ui.Find<TextBox>(form5, "IValue").Text == "0.8"));
-                    Assert.Equal("A", Ui.Find<Label>(form5, "IUnitValue").Text);
+                    Assert.Equal("A", unit.Text);
+                    Assert.False(offThread, "the unit is set on the window's thread");
 
                     ChooseAddress(form5, "2");
                     Ui.Find<NumericUpDown>(form5, "UpDownNewUrl").Value = 7;
@@ -126,7 +130,15 @@ namespace FENDARIA.Tests
 
                     Confirmed(form6, "buttonGetDNum");
                     Assert.True(Ui.WaitUntil(() => Ui.Find<TextBox>(form6, "TextDNum").Text == "2800250101"));
+                    // A reply whose first byte the port hands on alone.
                     Ui.Find<NumericUpDown>(form6, "ValueAddr").Value = 9;
+                    Confirmed(form6, "buttonGetDNum");
+                    byte[] reply = CRC16.AddCRC(new byte[] { 9, 0x03, 0x06, 0, 0, 0, 0, 0, 0x2A, 0, 0 });
+                    var received = Ui.Field<System.Action<byte[]>>(serial, "DataReceived");
+                    received(reply.Take(1).ToArray());
+                    received(reply.Skip(1).ToArray());
+                    Assert.True(Ui.WaitUntil(() => Ui.Find<TextBox>(form6, "TextDNum").Text == "2800250042"));
+
                     Confirmed(form6, "buttonGetDNum");
                     Assert.True(Ui.MessageShown("响应超时"));
                     Assert.Equal("", Ui.Find<TextBox>(form6, "TextDNum").Text);

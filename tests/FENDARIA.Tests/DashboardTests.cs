@@ -71,9 +71,11 @@ namespace FENDARIA.Tests
         {
             Ui.RunWithForm1(1, (line, form1) =>
             {
+                var first = Ui.Find<Panel>(form1, "PanelDItem1");
                 Ui.Answer(f => f.Text == "请选择", choice => choice.Controls.OfType<Button>().Single(b => b.Text == "带电流").PerformClick());
                 Ui.ClickControl(Ui.Find<Label>(form1, "AddLabel"));
                 Assert.Single(form1.Controls.Find("DItemAValue2", true));
+                Assert.True(first.IsDisposed, "the rebuild lets go of the old panels");
 
                 Ui.AnswerMessage(DialogResult.Yes);
                 Ui.ClickControl(Ui.Find<Label>(form1, "LabelDItemDel1"));
@@ -102,6 +104,29 @@ namespace FENDARIA.Tests
                 Assert.True(serial.IsOpen);
                 Assert.True(Ui.WaitUntil(() => Ui.Find<Label>(form1, "DItemRValue1").Text == "4.44"));
             });
+        }
+
+        [Fact]
+        public void PollingEndsWhenThePortClosesAndStartsAgainOnceItReopens()
+        {
+            using (var line = new Line())
+            {
+                var serial = new SerialManager();
+                serial.Open(line.PortName, 9600);
+                var polling = new PollingManager(serial, new List<Device> { new Device(1) });
+                int frames = 0;
+                polling.PutDataReceived += frame => frames++;
+                polling.StartPolling();
+                serial.Close();
+                Assert.True(Ui.WaitUntil(() => !polling.IsRunning, 5000), "polling ends with the port");
+
+                serial.Open(line.PortName, 9600);
+                frames = 0;
+                polling.StartPolling();
+                Assert.True(Ui.WaitUntil(() => frames > 0, 5000), "polling starts again");
+                polling.StopPolling();
+                serial.Close();
+            }
         }
 
         [Fact]

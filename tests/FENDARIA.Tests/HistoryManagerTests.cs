@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -49,7 +50,7 @@ namespace FENDARIA.Tests
             for (int i = 0; i < 60; i++)
                 history.Save(new DeviceHistoryRecord { Timestamp = new DateTime(2002, 1, 1).AddMinutes(i), Address = 7, RValue = i });
             for (int i = 0; i < 60; i++)
-                history.Save(new DeviceHistoryRecord { Timestamp = new DateTime(2002, 2, 1).AddMinutes(i), Address = 7, RValue = i });
+                history.Save(new DeviceHistoryRecord { Timestamp = new DateTime(2002, 2, 1).AddMinutes(i), Address = 7, RValue = i + 0.5 });
 
             var range = history.QueryByTimeRange(new DateTime(2002, 1, 1, 0, 30, 0), new DateTime(2002, 2, 1, 0, 9, 0), 7);
             Assert.Equal(30 + 10, range.Count);
@@ -57,8 +58,12 @@ namespace FENDARIA.Tests
             Assert.Equal(new[] { 1, 2 }, history.GetMonthsWithDataByYearReturnNumber(2002));
 
             string csv = Path.Combine(Path.GetTempPath(), "fendaria-history-test.csv");
-            history.ExportToCsv(csv, new DateTime(2002, 2, 1), new DateTime(2002, 2, 1, 0, 1, 0), 7);
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");  // a comma as the decimal separator
+            try { history.ExportToCsv(csv, new DateTime(2002, 2, 1), new DateTime(2002, 2, 1, 0, 1, 0), 7); }
+            finally { CultureInfo.CurrentCulture = culture; }
             Assert.Equal(3, File.ReadAllLines(csv).Length);
+            Assert.All(File.ReadAllLines(csv), line => Assert.Equal(5, line.Split(',').Length));
         }
     }
 }

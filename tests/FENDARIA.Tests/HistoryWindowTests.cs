@@ -39,14 +39,20 @@ namespace FENDARIA.Tests
                     Ui.Click(form, "ButtonExport");
                     Assert.Equal(exported + 1, Directory.GetFiles(exports, "2003-05*.xlsx").Length);
 
+                    var page = Ui.Find<TabPage>(form, "PageChart");
                     Ui.AnswerMessage(DialogResult.Yes);
                     Ui.Click(form, "ButtonDel");
+                    Assert.Empty(page.Controls);
                     Ui.Click(form, "ButtonSelect");
                     Assert.Equal(0, table.Rows.Count);
                     Assert.Single(history.QueryByTimeRangeByYearAndMonth(2003, 5));
 
+                    history.Save(new DeviceHistoryRecord { Timestamp = new DateTime(2003, 5, 3, 8, 0, 0), Address = 5, RValue = 3.5, IValue = 12.5, Unit = 0 });
+                    Ui.Click(form, "ButtonSelect");
+                    Assert.Single(page.Controls);
                     Ui.AnswerMessage(DialogResult.Yes);
                     Ui.Click(form, "ButtonDelAll");
+                    Assert.Empty(page.Controls);
                     Assert.DoesNotContain(new DateTime(2003, 5, 1), history.GetMonthsWithDataByYear(2003));
                     form.Close();
                 }

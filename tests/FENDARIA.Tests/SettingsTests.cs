@@ -138,6 +138,24 @@ namespace FENDARIA.Tests
                         form4.Close();
                     }
                 }
+
+                // Closed while a write waits for its echo: polling does not start again behind the closed window.
+                using (var form4 = new Form4(serial) { siteUrl = 1 })
+                {
+                    StandInDevice device = line.Device(1);
+                    device.Registers[0x02] = 0;
+                    form4.Show();
+                    device.Registers[0x02] = 1;
+                    Assert.True(Ui.WaitUntil(() => Ui.Find<Button>(form4, "ButtonSetRAlarm").Enabled));
+                    device.Registers[0x02] = 9;
+                    string seen = null;
+                    Ui.AnswerMessage(DialogResult.OK, text => seen = text);
+                    Ui.Click(form4, "ButtonSetRAlarm");
+                    form4.Close();
+                    Assert.True(Ui.WaitUntil(() => seen != null));
+                    Ui.Pump(500);
+                    Assert.False(Ui.Field<PollingManager>(form4, "pollingSingle").IsRunning);
+                }
             });
         }
     }
