@@ -32,14 +32,14 @@ namespace FENDARIA.Tests
                     Assert.Equal("OL", table.Rows[0].Cells["RValue"].Value);
                     Assert.Equal("A", table.Rows[0].Cells["IUnit"].Value);
                     Assert.Equal("3.50", table.Rows[1].Cells["RValue"].Value);
-                    var chart = Ui.Find<TabPage>(form, "PageChart").Controls.OfType<Chart>().Single();
+                    var page = Ui.Find<TabPage>(form, "PageChart");
+                    var chart = page.Controls.OfType<Chart>().Single();
                     Assert.Equal(new[] { "R", "I" }, chart.Series.Select(s => s.Name));
                     Assert.Equal(new[] { 1.5, 0.0125 }, chart.Series[1].Points.Select(p => p.YValues[0]).Reverse());
 
                     Ui.Click(form, "ButtonExport");
                     Assert.Equal(exported + 1, Directory.GetFiles(exports, "2003-05*.xlsx").Length);
 
-                    var page = Ui.Find<TabPage>(form, "PageChart");
                     Ui.AnswerMessage(DialogResult.Yes);
                     Ui.Click(form, "ButtonDel");
                     Assert.Empty(page.Controls);
