@@ -115,9 +115,9 @@ namespace FENDARIA
         /// A false status means the port was lost. Every site is marked offline and turns yellow
         /// until its next valid reply.
         /// </summary>
-        private void Serial_PortStatusChanged(bool obj)
+        private void Serial_PortStatusChanged(bool isOpen)
         {
-            if (!obj && (this != null))
+            if (!isOpen)
             {
                 // Runs on the UI thread, and the caller waits until the loop finishes. The colour
                 // changes queued inside run after it.

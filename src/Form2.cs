@@ -76,10 +76,10 @@ namespace FENDARIA
             serial.PortStatusChanged += Serial_PortStatusChanged;
         }
 
-        private void Serial_PortStatusChanged(bool obj)
+        private void Serial_PortStatusChanged(bool isOpen)
         {
             // Only a close is acted on; a reopen does not re-enable the button.
-            if (!obj && this != null)
+            if (!isOpen)
             {
                 this.Invoke(new MethodInvoker(() =>
                 {
@@ -100,16 +100,16 @@ namespace FENDARIA
             telePhoneNumber = TelephoneNum.Text;
         }
         // 更新进程序设置电阻报警值和电流报警值。用于某个设备被设置ok了。
-        private void Update_DeviceIndexUI(int obj, string type)
+        private void Update_DeviceIndexUI(int deviceNumber, string type)
         {
             if (LabelSetSatus.InvokeRequired)
             {
                 //LabelSetSatus.Invoke 是 Windows Forms 中UI线程的InvokeRequired是指你不在UI线程，控件是由UI线程创建的;
                 LabelSetSatus.Invoke(new MethodInvoker(() =>
                 {
-                    LabelSetSatus.Text = $"{LanguageManager.GetString("Form2_SetText")}{obj} {type}{LanguageManager.GetString("Form2_AlarmText")}";
+                    LabelSetSatus.Text = $"{LanguageManager.GetString("Form2_SetText")}{deviceNumber} {type}{LanguageManager.GetString("Form2_AlarmText")}";
                     // -1 marks the end of the whole run and replaces the per-device text.
-                    if (obj == -1)
+                    if (deviceNumber == -1)
                     {
                         LabelSetSatus.Text = $"{LanguageManager.GetString("Form2_AllText")}{type}{LanguageManager.GetString("Form2_SetOverText")}";
                     }
@@ -117,8 +117,8 @@ namespace FENDARIA
             }
             else
             {
-                LabelSetSatus.Text = $"{LanguageManager.GetString("Form2_SetText")}{obj} {type}{LanguageManager.GetString("Form2_AlarmText")}";
-                if (obj == -1)
+                LabelSetSatus.Text = $"{LanguageManager.GetString("Form2_SetText")}{deviceNumber} {type}{LanguageManager.GetString("Form2_AlarmText")}";
+                if (deviceNumber == -1)
                 {
                     LabelSetSatus.Text = $"{LanguageManager.GetString("Form2_AllText")}{type}{LanguageManager.GetString("Form2_SetOverText")}";
                 }

@@ -45,9 +45,9 @@ namespace FENDARIA
             }
         }
 
-        private void Serial_PortStatusChanged(bool obj)
+        private void Serial_PortStatusChanged(bool isOpen)
         {           
-            if (!obj)
+            if (!isOpen)
             {
                 // Invoke runs the button update on the UI thread, so the event can be raised from
                 // any thread. Only a close (false) is handled here.

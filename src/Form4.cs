@@ -65,8 +65,8 @@ namespace FENDARIA {
                 pollingSingle.StartPolling();
             }
         }
-        private void Serial_PortStatusChanged(bool obj) {
-            if (obj == false && this != null) {
+        private void Serial_PortStatusChanged(bool isOpen) {
+            if (!isOpen) {
                 // Invoke blocks the raising thread until the UI thread has applied the change.
                 // Only a close (false) is handled here.
                 this.Invoke((MethodInvoker)(() => {

@@ -48,9 +48,9 @@ namespace FENDARIA
             // 3. 应用语言到所有控件
             LanguageManager.ApplyLanguageToForm(this);
         }
-        private void Serial_PortStatusChanged(bool obj)
+        private void Serial_PortStatusChanged(bool isOpen)
         {
-            if (!obj && this != null)
+            if (!isOpen)
             {
                 this.Invoke((MethodInvoker)(() => {
                     StopREadAddr();

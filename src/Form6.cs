@@ -32,23 +32,20 @@ namespace FENDARIA
             serial.DataReceived += Serial_DataReceived;
             serial.PortStatusChanged += Serial_PortStatusChanged;
         }
-        private void Serial_PortStatusChanged(bool obj)
+        private void Serial_PortStatusChanged(bool isOpen)
         {
             // Only a closing port is handled here. Reopening does not re-enable the buttons.
-            if (!obj)
+            if (!isOpen)
             {
-                if (this != null)
+                this.Invoke(new Action(() =>
                 {
-                    this.Invoke(new Action(() =>
-                    {
-                        Set4GInfoButton.Enabled = false;
-                        buttonGet.Enabled = false;
-                        SetUserInfoButton.Enabled = false;
-                        buttonGet1.Enabled = false;
-                        resetUserInfoButton.Enabled = false;
-                        buttonGetDNum.Enabled = false;
-                    }));
-                }
+                    Set4GInfoButton.Enabled = false;
+                    buttonGet.Enabled = false;
+                    SetUserInfoButton.Enabled = false;
+                    buttonGet1.Enabled = false;
+                    resetUserInfoButton.Enabled = false;
+                    buttonGetDNum.Enabled = false;
+                }));
             }
         }
         private void InitializeLanguage()
@@ -140,13 +137,13 @@ namespace FENDARIA
             // timer1 is null when the form loaded with the port closed.
             timer1?.Start();
         }
-        private void Serial_DataReceived(byte[] obj)
+        private void Serial_DataReceived(byte[] chunk)
         {
             // Handled on the window's thread, as Timer1_Tick is, so a reply and a time-out never
             // take the head of codeList at once.
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new Action(() => Serial_DataReceived(obj)));
+                this.BeginInvoke(new Action(() => Serial_DataReceived(chunk)));
                 return;
             }
             // A reply that arrives with no request pending is dropped and not buffered.
@@ -154,13 +151,13 @@ namespace FENDARIA
             {
                 return;
             }
-            Console.WriteLine(BitConverter.ToString(obj));
-            int len = obj.Length;
+            Console.WriteLine(BitConverter.ToString(chunk));
+            int len = chunk.Length;
             if (codeList[0] == "getDNum")
             {
                 byte address = (byte)decimal.Truncate(ValueAddr.Value);
-                Array.Copy(obj, 0, receiveData, receiveCount, obj.Length);
-                receiveCount += obj.Length;
+                Array.Copy(chunk, 0, receiveData, receiveCount, chunk.Length);
+                receiveCount += chunk.Length;
                 // A Modbus RTU reply is address, function code, byte count, data, then two CRC
                 // bytes, so a complete frame has byte count = received length − 5. A wrong address
                 // or function code (once it has arrived), or more bytes than the count announces,
@@ -183,7 +180,7 @@ namespace FENDARIA
                     Array.Copy(receiveData, 0, sd, 0, receiveCount);
                     receiveCount = 0;
                     receiveData = new byte[255];
-                    if (this != null && !this.IsDisposed)
+                    if (!this.IsDisposed)
                     {
                         dealReceiveData(sd);
                     }
@@ -193,19 +190,19 @@ namespace FENDARIA
             {
                 // Text replies end in LF (10). Chunks without it are appended to the buffer, and
                 // the chunk that ends with LF completes the reply.
-                if (obj[len - 1] != 10)
+                if (chunk[len - 1] != 10)
                 {
-                    Array.Copy(obj, 0, receiveData, receiveCount, obj.Length);
-                    receiveCount += obj.Length;
+                    Array.Copy(chunk, 0, receiveData, receiveCount, chunk.Length);
+                    receiveCount += chunk.Length;
                 }
                 else
                 {
-                    byte[] sd = new byte[receiveCount + obj.Length];
+                    byte[] sd = new byte[receiveCount + chunk.Length];
                     Array.Copy(receiveData, 0, sd, 0, receiveCount);
-                    Array.Copy(obj, 0, sd, receiveCount, obj.Length);
+                    Array.Copy(chunk, 0, sd, receiveCount, chunk.Length);
                     receiveCount = 0;
                     receiveData = new byte[255];
-                    if (this != null && !this.IsDisposed)
+                    if (!this.IsDisposed)
                     {
                         dealReceiveData(sd);
                     }
@@ -218,13 +215,10 @@ namespace FENDARIA
         /// </summary>
         private void dealReceiveData(byte[] bytes)
         {
-            if (this != null)
+            this.Invoke(new MethodInvoker(() =>
             {
-                this.Invoke(new MethodInvoker(() =>
-                {
-                    timer1?.Stop();
-                }));
-            }
+                timer1?.Stop();
+            }));
             Console.WriteLine(codeList[0] + "收到回复" + string.Format("{0:HH: mm: ss.fff}", DateTime.Now));
             string code = codeList[0];
             codeList.RemoveAt(0);
@@ -232,13 +226,10 @@ namespace FENDARIA
             // window.
             if (codeList.Count > 0)
             {
-                if (this != null)
+                this.Invoke(new MethodInvoker(() =>
                 {
-                    this.Invoke(new MethodInvoker(() =>
-                    {
-                        timer1?.Start();
-                    }));
-                }
+                    timer1?.Start();
+                }));
             }
 
             string str = Encoding.UTF8.GetString(bytes);
@@ -344,7 +335,7 @@ namespace FENDARIA
                 }));
             }
             // Buttons come back only once every pending request is answered or has timed out.
-            if (codeList.Count == 0 && this != null)
+            if (codeList.Count == 0)
             {
                 this.Invoke(new Action(() =>
                 {
@@ -502,80 +493,74 @@ namespace FENDARIA
                 Console.WriteLine(codeList[0] + "没收到");
                 string code = codeList[0];
                 codeList.RemoveAt(0);
-                if (this != null)
+                this.Invoke(new Action(() =>
                 {
-                    this.Invoke(new Action(() =>
+                    if (code == "getport")
                     {
-                        if (code == "getport")
+                        TextIPUrl.Text = "";
+                        TextPortNum.Text = "";
+                        IntervalTime.Value = 0;
+                        // A timed-out read clears the cache, so any later set counts as a
+                        // change.
+                        ipAddr = null;
+                        portNum = null;
+                        intervalTime = 0;
+                        Utils.ShowNonBlockingMessage(LanguageManager.GetString("Message_TimeOut"), 3000);
+                    }
+                    else if (code == "getuser")
+                    {
+                        TextUserName.Text = "";
+                        TextPassword.Text = "";
+                        userName = null;
+                        password = null;
+                        Utils.ShowNonBlockingMessage(LanguageManager.GetString("Message_TimeOut"), 3000);
+                    } 
+                    else if (code == "getDNum")
+                    {
+                        TextDNum.Text = "";
+                        Utils.ShowNonBlockingMessage(LanguageManager.GetString("Message_TimeOut"), 3000);
+                    }
+                    else if (code.Contains("set"))
+                    {
+                        Utils.ShowNonBlockingMessage(LanguageManager.GetString("Message_EditFail"), 3000);
+                        System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+                        t.Interval = 10; // 立即执行
+                        // The re-read runs 10 ms later, after this tick has finished. By then
+                        // the list may be empty, the timer stopped and the buttons re-enabled.
+                        // The re-read then disables them again and restarts the timer.
+                        t.Tick += (s, et) =>
                         {
-                            TextIPUrl.Text = "";
-                            TextPortNum.Text = "";
-                            IntervalTime.Value = 0;
-                            // A timed-out read clears the cache, so any later set counts as a
-                            // change.
-                            ipAddr = null;
-                            portNum = null;
-                            intervalTime = 0;
-                            Utils.ShowNonBlockingMessage(LanguageManager.GetString("Message_TimeOut"), 3000);
-                        }
-                        else if (code == "getuser")
-                        {
-                            TextUserName.Text = "";
-                            TextPassword.Text = "";
-                            userName = null;
-                            password = null;
-                            Utils.ShowNonBlockingMessage(LanguageManager.GetString("Message_TimeOut"), 3000);
-                        } 
-                        else if (code == "getDNum")
-                        {
-                            TextDNum.Text = "";
-                            Utils.ShowNonBlockingMessage(LanguageManager.GetString("Message_TimeOut"), 3000);
-                        }
-                        else if (code.Contains("set"))
-                        {
-                            Utils.ShowNonBlockingMessage(LanguageManager.GetString("Message_EditFail"), 3000);
-                            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
-                            t.Interval = 10; // 立即执行
-                            // The re-read runs 10 ms later, after this tick has finished. By then
-                            // the list may be empty, the timer stopped and the buttons re-enabled.
-                            // The re-read then disables them again and restarts the timer.
-                            t.Tick += (s, et) =>
+                            if (code == "setport")
                             {
-                                if (code == "setport")
-                                {
-                                    Serial_GetDeviceInfo(1);
-                                }
-                                else if (code == "setUser")
-                                {
-                                    Serial_GetDeviceInfo(2);
-                                }
-                                else if (code == "resetUser")
-                                {
-                                    Serial_GetDeviceInfo(2);
-                                }
-                                t.Stop();
-                                t.Dispose();
-                            };
-                            t.Start();
-                        }
-                    }));
-                }
+                                Serial_GetDeviceInfo(1);
+                            }
+                            else if (code == "setUser")
+                            {
+                                Serial_GetDeviceInfo(2);
+                            }
+                            else if (code == "resetUser")
+                            {
+                                Serial_GetDeviceInfo(2);
+                            }
+                            t.Stop();
+                            t.Dispose();
+                        };
+                        t.Start();
+                    }
+                }));
 
                 if (codeList.Count == 0)
                 {
                     timer1.Stop();
-                    if (this != null)
+                    this.Invoke(new Action(() =>
                     {
-                        this.Invoke(new Action(() =>
-                        {
-                            buttonGet.Enabled = true;
-                            Set4GInfoButton.Enabled = true;
-                            buttonGet1.Enabled = true;
-                            SetUserInfoButton.Enabled = true;
-                            resetUserInfoButton.Enabled = true;
-                            buttonGetDNum.Enabled = true;
-                        }));
-                    }
+                        buttonGet.Enabled = true;
+                        Set4GInfoButton.Enabled = true;
+                        buttonGet1.Enabled = true;
+                        SetUserInfoButton.Enabled = true;
+                        resetUserInfoButton.Enabled = true;
+                        buttonGetDNum.Enabled = true;
+                    }));
                 }
             }
             else
