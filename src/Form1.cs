@@ -504,7 +504,7 @@ namespace FENDARIA
                     }
 
                     pollingAll = new PollingManager(serial, devicesAll);
-                    pollingAll.putCurrentDeviceIndex += Serial_putCurrentDeviceIndex;
+                    pollingAll.putCurrentDeviceAddress += Serial_putCurrentDeviceAddress;
                     pollingAll.PutDataReceived += Serial_DataReceived;
                     pollingAll.StartPolling();
                 }
@@ -514,7 +514,7 @@ namespace FENDARIA
         /// The address comes in 1-based, so index 0 is address 1 and index 254 is address 255. Only
         /// a device the poller has flagged as timed out is switched to yellow.
         /// </summary>
-        private void Serial_putCurrentDeviceIndex(int addr)
+        private void Serial_putCurrentDeviceAddress(int addr)
         {
             int index = addr - 1;   //索引为0 代表地址为1  以此类推 254为255
             if (index >= 0 && index <= 255 && devicesAll != null && devicesAll.Count > index && devicesAll[index].isTimeOut && siteList.Count > 0)

@@ -124,7 +124,7 @@ namespace FENDARIA
                 ButtonStopRead.Enabled = true;
             }
         }
-        private void Serial_putCurrentDeviceIndex(int index)
+        private void Serial_putCurrentDeviceAddress(int address)
         {
             // Called with each address the scan reaches. The scan ends after 255, or at the next
             // report once ButtonStopRead has been disabled. That button's Enabled flag is the only
@@ -135,9 +135,9 @@ namespace FENDARIA
                 LabelReadStatus.Invoke((MethodInvoker)(() =>
                 {
                     
-                    LabelReadStatus.Text = LanguageManager.GetString("Form5SearchBox_SearchAt") + $"{index}...";
-                    //当索引数等于255 或者 按下停止查询按钮
-                    if (index == 255 || !ButtonStopRead.Enabled)
+                    LabelReadStatus.Text = LanguageManager.GetString("Form5SearchBox_SearchAt") + $"{address}...";
+                    //当地址等于255 或者 按下停止查询按钮
+                    if (address == 255 || !ButtonStopRead.Enabled)
                     {
                         LabelReadStatus.Text = LanguageManager.GetString("Form5SearchBox_SearchOver");
                         StopREadAddr();
@@ -146,9 +146,9 @@ namespace FENDARIA
             }else
             {
                 
-                LabelReadStatus.Text = LanguageManager.GetString("Form5SearchBox_SearchAt") + $"{index}...";
-                //当索引数等于255 或者 按下停止查询按钮
-                if (index == 255 || !ButtonStopRead.Enabled)
+                LabelReadStatus.Text = LanguageManager.GetString("Form5SearchBox_SearchAt") + $"{address}...";
+                //当地址等于255 或者 按下停止查询按钮
+                if (address == 255 || !ButtonStopRead.Enabled)
                 {
                     LabelReadStatus.Text = LanguageManager.GetString("Form5SearchBox_SearchOver");
                     StopREadAddr();
@@ -398,7 +398,7 @@ namespace FENDARIA
 
             pollingGet485Addr.PutDataReceived += Serial_DataReceived;
 
-            pollingGet485Addr.putCurrentDeviceIndex += Serial_putCurrentDeviceIndex;
+            pollingGet485Addr.putCurrentDeviceAddress += Serial_putCurrentDeviceAddress;
 
 
         }
@@ -537,7 +537,7 @@ namespace FENDARIA
         private void ButtonStopRead_Click(object sender, EventArgs e)
         {
 
-            // This only flags the stop. Serial_putCurrentDeviceIndex ends the scan when the next
+            // This only flags the stop. Serial_putCurrentDeviceAddress ends the scan when the next
             // address is reported.
             ButtonStopRead.Enabled = false;
         }

@@ -30,7 +30,7 @@ namespace FENDARIA
         private Task _pollingTask;
         private CancellationTokenSource _cts;
         private TaskCompletionSource<bool> _settingResponseTcs;
-        public event Action<int> putCurrentDeviceIndex;
+        public event Action<int> putCurrentDeviceAddress;
 
         public int CurrentDeviceIndex => _deviceIndex;
         public int CurrentCommandIndex => _commandIndex;
@@ -142,7 +142,7 @@ namespace FENDARIA
                             if (sendSuccess)
                             {
                                 //通知UI当前轮询到的设备
-                                putCurrentDeviceIndex?.Invoke(device.Address);
+                                putCurrentDeviceAddress?.Invoke(device.Address);
 
                                 // 等待响应或超时
                                 bool responseReceived = await WaitForResponseAsync(command.TimeoutMs);
