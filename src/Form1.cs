@@ -42,7 +42,6 @@ namespace FENDARIA
         int deviceIndex;
         int commandIndex;
         private DeviceHistoryRecord deviceHistoryRecord = new DeviceHistoryRecord();
-        private long lastTimeSavaI = 0;
         /// <summary>
         /// Measured in seconds, in the same units as DateTimeOffset.ToUnixTimeSeconds.
         /// </summary>
@@ -55,7 +54,7 @@ namespace FENDARIA
         /// Holds one slot per address from 1 to 255 (index = address - 1). Each slot stores the
         /// Unix time, in seconds, of the last history save; 0 means nothing has been saved yet.
         /// </summary>
-        private List<long> recodingOffset = Enumerable.ToList<long>(Enumerable.Repeat(0L, 255));  //OLD之前上传的时间
+        private List<long> lastSaveTimes = Enumerable.Repeat(0L, 255).ToList();  //OLD之前上传的时间
         private ToolTip toolTip = new ToolTip();  //悬浮提醒
 
         public Form1()
@@ -336,8 +335,8 @@ namespace FENDARIA
                             // IAlarmValue is compared in mA. For example, 2.5 A becomes 2500
                             // against a threshold of 2000 and alarms. A threshold of 0 disables
                             // the current alarm.
-                            var tempiValue = words[7] == 1 ? iValue * 1000 : iValue;
-                            var iFlag = siteList[address - 1].IAlarmValue != 0 && tempiValue >= siteList[address - 1].IAlarmValue;
+                            var iValueInMilliAmps = words[7] == 1 ? iValue * 1000 : iValue;
+                            var iFlag = siteList[address - 1].IAlarmValue != 0 && iValueInMilliAmps >= siteList[address - 1].IAlarmValue;
                             siteList[address - 1].IAlarmStatus = iFlag;
 
                             // Any alarm shows the speaker symbol. Only the reading that crossed
@@ -393,9 +392,9 @@ namespace FENDARIA
                         // History is written at most once every SAVE_TIME seconds per address. The
                         // first reading after start-up is always written, because its slot is
                         // still 0.
-                        if ((recodingOffset[address - 1] == 0 || (cur - recodingOffset[address - 1] > SAVE_TIME)))
+                        if ((lastSaveTimes[address - 1] == 0 || (cur - lastSaveTimes[address - 1] > SAVE_TIME)))
                         {
-                            recodingOffset[address - 1] = cur;
+                            lastSaveTimes[address - 1] = cur;
                             deviceHistoryRecord.Address = address;
                             // Stored values are clamped: resistance at or above 206 is stored as
                             // 205, and current at or above 201 is stored as 200. For example, an
@@ -458,12 +457,11 @@ namespace FENDARIA
             {
                 using (var fileStream = new FileStream(filePath, FileMode.Open))
                 {
-                    var formatter1 = new XmlSerializer(typeof(List<SiteData>));
                     try
                     {
                         // If the file cannot be read, siteList stays empty, and resetPanel then
                         // creates default entries for siteNum sites.
-                        siteList = (List<SiteData>)formatter1.Deserialize(fileStream) ?? new List<SiteData>();
+                        siteList = (List<SiteData>)formatter.Deserialize(fileStream) ?? new List<SiteData>();
                     }
                     catch (InvalidOperationException ex)
                     {
@@ -658,7 +656,7 @@ namespace FENDARIA
 
         private void AddPanel_Click(object sender, EventArgs e)
         {
-            // Addresses must fit the 1 to 255 range that polling and recodingOffset allow.
+            // Addresses must fit the 1 to 255 range that polling and lastSaveTimes allow.
             if (siteNum == 255)
             {
                 MessageBox.Show(LanguageManager.GetString("Message_MaxSite"));
