@@ -54,8 +54,7 @@ namespace FENDARIA {
                 // 初始化轮询设备列表（每次打开对话框时重新初始化）
                 devicesSingle = new List<Device>();
                 // The byte cast keeps only the low 8 bits of siteUrl.
-                Device Single = new Device((byte)siteUrl);
-                devicesSingle.Add(Single);
+                devicesSingle.Add(new Device((byte)siteUrl));
                 serial.PortStatusChanged += Serial_PortStatusChanged;
 
                 pollingSingle = new PollingManager(serial, devicesSingle);
@@ -181,16 +180,16 @@ namespace FENDARIA {
                         if (IAlarmValue.Value != ushorts[8] && editType != "I") {
                             IAlarmValue.Value = ushorts[8];
                         }
-                        string DTV = "";
+                        string temperatureText = "";
                         // Temperature is in tenths. Values above 1000 encode negatives offset by
                         // 1000: 1025 -> "-2.5", 253 -> "25.3".
                         if (ushorts[11] > 1000) {
-                            DTV = "-" + ((ushorts[11] - 1000) / 10.0).ToString("0.0");
+                            temperatureText = "-" + ((ushorts[11] - 1000) / 10.0).ToString("0.0");
                         } else {
-                            DTV = (ushorts[11] / 10.0).ToString("0.0");
+                            temperatureText = (ushorts[11] / 10.0).ToString("0.0");
                         }
-                        if (DTValue.Text != DTV) {
-                            DTValue.Text = DTV;
+                        if (DTValue.Text != temperatureText) {
+                            DTValue.Text = temperatureText;
                         }
                     }
                 }
@@ -334,8 +333,8 @@ namespace FENDARIA {
         }
 
         private void ButtonSetIAlarm_Click(object sender, EventArgs e) {
-            byte[] RAlarminput = Utils.decimalToUshortBytes(IAlarmValue.Value);
-            Serial_sendData(0x09, RAlarminput, true, 1000);
+            byte[] IAlarmInput = Utils.decimalToUshortBytes(IAlarmValue.Value);
+            Serial_sendData(0x09, IAlarmInput, true, 1000);
         }
 
         private void ButtonSetLineR_Click(object sender, EventArgs e) {
@@ -355,15 +354,15 @@ namespace FENDARIA {
             Serial_sendData(0x0B, SelfCheckInput, true, 3000);
         }
 
-        private void ChangeButtonStatus(bool s) {
-            Button5Dot1R.Enabled = s;
-            Button36R.Enabled = s;
-            ButtonSetRAlarm.Enabled = s;
-            ButtonSetIAlarm.Enabled = s;
-            ButtonSetLineR.Enabled = s;
-            RadioRealMode.Enabled = s;
-            RadioControlMode.Enabled = s;
-            ButtonHistory.Enabled = s;
+        private void ChangeButtonStatus(bool enabled) {
+            Button5Dot1R.Enabled = enabled;
+            Button36R.Enabled = enabled;
+            ButtonSetRAlarm.Enabled = enabled;
+            ButtonSetIAlarm.Enabled = enabled;
+            ButtonSetLineR.Enabled = enabled;
+            RadioRealMode.Enabled = enabled;
+            RadioControlMode.Enabled = enabled;
+            ButtonHistory.Enabled = enabled;
         }
 
         private void ButtonHistory_Click(object sender, EventArgs e)

@@ -26,7 +26,7 @@ namespace FENDARIA
         List<Device> devices255=new List<Device>();
 
         private List<int> deviceAddrList = new List<int>(); // 485地址列表
-        private System.Windows.Forms.Timer T;
+        private System.Windows.Forms.Timer replyTimer;
         private System.Windows.Forms.Timer timer1;
         private List<string> codeList=new List<string>();
         private string preAddr = "";
@@ -53,7 +53,7 @@ namespace FENDARIA
             if (!isOpen)
             {
                 this.Invoke((MethodInvoker)(() => {
-                    StopREadAddr();
+                    StopReadAddr();
                     ChangeAllButton(false);
                 }));
             }
@@ -140,7 +140,7 @@ namespace FENDARIA
                     if (address == 255 || !ButtonStopRead.Enabled)
                     {
                         LabelReadStatus.Text = LanguageManager.GetString("Form5SearchBox_SearchOver");
-                        StopREadAddr();
+                        StopReadAddr();
                     }
                 }));
             }else
@@ -151,7 +151,7 @@ namespace FENDARIA
                 if (address == 255 || !ButtonStopRead.Enabled)
                 {
                     LabelReadStatus.Text = LanguageManager.GetString("Form5SearchBox_SearchOver");
-                    StopREadAddr();
+                    StopReadAddr();
                 }
             }
             
@@ -191,12 +191,12 @@ namespace FENDARIA
                 {
                     return ;
                 }
-                // The tag is taken on the window's thread, as T_Tick takes it, so the two never
+                // The tag is taken on the window's thread, as ReplyTimer_Tick takes it, so the two never
                 // take the same tag.
                 string command = null;
                 this.Invoke((MethodInvoker)(() =>
                 {
-                    T.Stop();
+                    replyTimer.Stop();
                     if (codeList.Count > 0)
                     {
                         command = codeList[0];
@@ -230,20 +230,20 @@ namespace FENDARIA
                     // Step two of the address change. The old address has answered, so the same
                     // register is now read at the new address. A reply there means the new address
                     // is already taken (case "0203new") and no write is made. No reply within a
-                    // second lets T_Tick send the write.
+                    // second lets ReplyTimer_Tick send the write.
                     case "0203":
                         byte[] newAddrBytes = Utils.decimalToUshortBytes(UpDownNewUrl.Value);
-                        Byte[] data2 = new Byte[] { newAddrBytes[1], 0x03, 0x00, 0x02, 0x00, 0x01, 0x00, 0x00 };
-                        data2 = CRC16.AddCRC(data2);
-                        // The pause comes before T is restarted, so it does not eat into the
+                        Byte[] newAddrQuery = new Byte[] { newAddrBytes[1], 0x03, 0x00, 0x02, 0x00, 0x01, 0x00, 0x00 };
+                        newAddrQuery = CRC16.AddCRC(newAddrQuery);
+                        // The pause comes before replyTimer is restarted, so it does not eat into the
                         // one-second reply window for the new-address query.
                         System.Threading.Thread.Sleep(800); // 设置最大单个命令等待时间
-                        serial.Port.Write(data2, 0, data2.Length);
+                        serial.Port.Write(newAddrQuery, 0, newAddrQuery.Length);
                         codeList.Add("0203new");
                         this.Invoke((MethodInvoker)(() =>
                         {
                             Console.WriteLine("0203new发送" + DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString());
-                            T.Start();
+                            replyTimer.Start();
                         }));
                         
                         break;
@@ -269,7 +269,7 @@ namespace FENDARIA
                         // Current arrives in tenths, so 253 gives 25.3. The second word picks the
                         // unit: 1 means A and any other value means mA. This is why the current
                         // read asks for two registers.
-                        double curent =dataWords[0] / (10.0);
+                        double current =dataWords[0] / (10.0);
                         IValue.Invoke((Action)(() =>
                         {
                             if( dataWords[1] == (ushort)1)
@@ -279,7 +279,7 @@ namespace FENDARIA
                             {
                                 IUnitValue.Text = "mA";
                             }
-                            IValue.Text = curent.ToString("0.0") + IUnitValue.Text == "50000.0A" ? "OL" : curent.ToString("0.0");
+                            IValue.Text = current.ToString("0.0") + IUnitValue.Text == "50000.0A" ? "OL" : current.ToString("0.0");
                            
                         }));
                         ChangeAllButton(true);
@@ -355,7 +355,7 @@ namespace FENDARIA
         private void Form5_Load(object sender, EventArgs e)
         {
 
-            // With the port closed, this returns before T and pollingGet485Addr are created. Every
+            // With the port closed, this returns before replyTimer and pollingGet485Addr are created. Every
             // button is locked, which keeps the handlers that use them from running.
             if (!serial.IsOpen)
             {
@@ -369,11 +369,11 @@ namespace FENDARIA
 
 
 
-            T = new System.Windows.Forms.Timer();
+            replyTimer = new System.Windows.Forms.Timer();
             // This interval is the reply timeout for every button command.
-            T.Interval = 1000;//设置每一秒执行
-            T.Tick += new EventHandler(T_Tick);
-            T.Enabled = false;//默认是禁止的
+            replyTimer.Interval = 1000;//设置每一秒执行
+            replyTimer.Tick += new EventHandler(ReplyTimer_Tick);
+            replyTimer.Enabled = false;//默认是禁止的
             // 创建命令
             List<DeviceCommand> commandlist = new List<DeviceCommand>
             {
@@ -402,13 +402,13 @@ namespace FENDARIA
 
 
         }
-        private void T_Tick(object sender, EventArgs e)//执行的操作
+        private void ReplyTimer_Tick(object sender, EventArgs e)//执行的操作
         {
             Console.WriteLine("每一秒执行一次");
             Console.WriteLine("codeList[0]:"+codeList.FirstOrDefault());
             if (codeList.Count > 0)
             {
-                // A tick means codeList[0] got no reply within T's 1000 ms interval. The tag
+                // A tick means codeList[0] got no reply within replyTimer's 1000 ms interval. The tag
                 // decides which failure message or next step follows.
                 if (codeList[0] == "0203")
                 {
@@ -435,14 +435,14 @@ namespace FENDARIA
                 // form.
                 if (codeList.Count == 0)
                 {
-                    T?.Stop();
+                    replyTimer?.Stop();
                     pollingGet485Addr.UnbindDataReceivedHandler(); // 解绑监听数据
                 }
                 
             }
             else
             {
-                T?.Stop();
+                replyTimer?.Stop();
                 pollingGet485Addr.UnbindDataReceivedHandler(); // 解绑监听数据
             }
             
@@ -458,7 +458,7 @@ namespace FENDARIA
                 pollingGet485Addr.PutDataReceived -= Serial_DataReceived;
                 pollingGet485Addr.StopPollingAsync();   //异步停止
             }
-            T?.Stop();
+            replyTimer?.Stop();
         }
 
 
@@ -483,10 +483,10 @@ namespace FENDARIA
 
             byte[] newAddrBytes = Utils.decimalToUshortBytes(UpDownNewUrl.Value);
             // Step one of the address change: read register 2 at the old address ("0203") to
-            // confirm it answers. T_Tick reports "not found" if it stays silent.
+            // confirm it answers. ReplyTimer_Tick reports "not found" if it stays silent.
             Serial_SendData(2, new byte[] { 0x00, 0x01 }); //0x02是修改设备查询 
             codeList.Add("0203");
-            T.Start();
+            replyTimer.Start();
             pollingGet485Addr.BindDataReceivedHandler();
             ChangeAllButton(false);
         }
@@ -502,18 +502,18 @@ namespace FENDARIA
             int address = 0;
             int.TryParse(ComboBoxOldUrl.Text, out address);
             byte add = Convert.ToByte(address);
-            byte[] data1;
+            byte[] frame;
             try
             {
-                data1 = new byte[] { add, type, 0x00, code, 0x00, 0x00, 0x00, 0x00 };
-                data1[4] = data[0];
-                data1[5] = data[1];
-                data1 = CRC16.AddCRC(data1);
+                frame = new byte[] { add, type, 0x00, code, 0x00, 0x00, 0x00, 0x00 };
+                frame[4] = data[0];
+                frame[5] = data[1];
+                frame = CRC16.AddCRC(frame);
 
-                serial.Port.Write(data1, 0, data1.Length);
+                serial.Port.Write(frame, 0, frame.Length);
             }catch( Exception ex)
             {
-                // A failed send is only logged. Callers still queue their tag and start T, so the
+                // A failed send is only logged. Callers still queue their tag and start replyTimer, so the
                 // failure shows up later as a timeout.
                 Console.WriteLine("发送byte错误："+ex.Message );
             }
@@ -521,7 +521,7 @@ namespace FENDARIA
 
 
 
-        private void StopREadAddr()
+        private void StopReadAddr()
         {
             pollingGet485Addr.StopPollingAsync();   //异步停止
             ChangeAllButton(true);
@@ -561,7 +561,7 @@ namespace FENDARIA
             // Finally it locks the buttons until a reply or timeout arrives.
             Serial_SendData(1, new byte[] { 0x00, 0x01 }); //01测试电阻数据
             codeList.Add("01");
-            T.Start();
+            replyTimer.Start();
             pollingGet485Addr.BindDataReceivedHandler();
             ChangeAllButton(false);
         }
@@ -579,7 +579,7 @@ namespace FENDARIA
             // Two registers are read here: the value and the unit word.
             Serial_SendData(7, new byte[] { 0x00, 0x02 }); //07电流数据
             codeList.Add("07");
-            T.Start();
+            replyTimer.Start();
             pollingGet485Addr.BindDataReceivedHandler();
             ChangeAllButton(false);
         }
@@ -588,21 +588,21 @@ namespace FENDARIA
         /// 锁按钮
         /// </summary>
         /// <param name="s"></param>
-        private void ChangeAllButton(bool s)
+        private void ChangeAllButton(bool enabled)
         {
             // Goes through Invoke so serial callbacks can call it. ButtonStopRead is left out and
             // handled separately.
             this.Invoke((MethodInvoker)(() =>
             {
-                ButtonReadUrls.Enabled = s;
-                ButtonReadR.Enabled = s;
-                ButtonReadI.Enabled = s;
-                ButtonReadRAlarm.Enabled = s;
-                ButtonReadMode.Enabled = s;
-                ButtonReadIAlarm.Enabled = s;
-                ButtonReadLineR.Enabled = s;
-                ButtonReadTemp.Enabled = s;
-                ButtonSetUrl.Enabled = s;
+                ButtonReadUrls.Enabled = enabled;
+                ButtonReadR.Enabled = enabled;
+                ButtonReadI.Enabled = enabled;
+                ButtonReadRAlarm.Enabled = enabled;
+                ButtonReadMode.Enabled = enabled;
+                ButtonReadIAlarm.Enabled = enabled;
+                ButtonReadLineR.Enabled = enabled;
+                ButtonReadTemp.Enabled = enabled;
+                ButtonSetUrl.Enabled = enabled;
             }));
         }
 
@@ -618,7 +618,7 @@ namespace FENDARIA
 
             Serial_SendData(5, new byte[] { 0x00, 0x01 }); //05设备模式
             codeList.Add("05");
-            T.Start();
+            replyTimer.Start();
             pollingGet485Addr.BindDataReceivedHandler();
             ChangeAllButton(false);
         }
@@ -634,7 +634,7 @@ namespace FENDARIA
 
             Serial_SendData(3, new byte[] { 0x00, 0x01 }); //03设备电阻报警值
             codeList.Add("03");
-            T.Start();
+            replyTimer.Start();
             pollingGet485Addr.BindDataReceivedHandler();
             ChangeAllButton(false);
         }
@@ -649,7 +649,7 @@ namespace FENDARIA
             IAlarmValue.Text = "";
             Serial_SendData(9, new byte[] { 0x00, 0x01 }); //09设备电流报警
             codeList.Add("09");
-            T.Start();
+            replyTimer.Start();
             pollingGet485Addr.BindDataReceivedHandler();
             ChangeAllButton(false);
         }
@@ -665,7 +665,7 @@ namespace FENDARIA
 
             Serial_SendData(6, new byte[] { 0x00, 0x01 }); //06设备线阻
             codeList.Add("06");
-            T.Start();
+            replyTimer.Start();
             pollingGet485Addr.BindDataReceivedHandler();
             ChangeAllButton(false);
         }
@@ -681,7 +681,7 @@ namespace FENDARIA
 
             Serial_SendData(12, new byte[] { 0x00, 0x01 }); //0C设备温度
             codeList.Add("0C");
-            T.Start();
+            replyTimer.Start();
             pollingGet485Addr.BindDataReceivedHandler();
             ChangeAllButton(false);
         }
