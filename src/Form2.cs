@@ -133,9 +133,9 @@ namespace FENDARIA
             {
                 isSendTaskRunning = true;
                 //这个值不用再拿进县城里调用了。
-                decimal restanceAlarm = AllRAlarm.Value;
+                decimal resistanceAlarm = AllRAlarm.Value;
                 // 总报警值拿出来就转，不要在线程中转
-                byte[] restanceAlarmBytes = Utils.decimalToUshortBytes(restanceAlarm);
+                byte[] resistanceAlarmBytes = Utils.decimalToUshortBytes(resistanceAlarm);
                 byte[] currentAlarmBytes = Utils.decimalToUshortBytes(AllIAlarm.Value);
 
                 if (devicesAll.Count > 0 && siteTotal > 0)
@@ -156,7 +156,7 @@ namespace FENDARIA
                     {
                         if (indexR < devicesAll.Count)
                         {
-                            pollingSetAll.SendData(devicesAll[indexR].Address, 3, restanceAlarmBytes, 6);
+                            pollingSetAll.SendData(devicesAll[indexR].Address, 3, resistanceAlarmBytes, 6);
                             Update_DeviceIndexUI(indexR + 1, LanguageManager.GetString("FormHistory_Colums_R"));
                         }
                         // This phase ends only after the sixth tick and the last device. With

@@ -106,17 +106,17 @@ namespace FENDARIA
             resetUserInfoButton.Enabled = false;
             if (type == 1)
             {
-                byte[] data1 = AddEnter(Encoding.UTF8.GetBytes($"get dst=?"));
-                serial.Port.Write(data1, 0, data1.Length);
+                byte[] request = AddEnter(Encoding.UTF8.GetBytes("get dst=?"));
+                serial.Port.Write(request, 0, request.Length);
                 Console.WriteLine("发送post");
-                codeList.Add($"getport");
+                codeList.Add("getport");
             }
             else if (type == 2)
             {
-                byte[] data2 = AddEnter(Encoding.UTF8.GetBytes($"get user="));
-                serial.Port.Write(data2, 0, data2.Length);
+                byte[] request = AddEnter(Encoding.UTF8.GetBytes("get user="));
+                serial.Port.Write(request, 0, request.Length);
                 Console.WriteLine("发送user");
-                codeList.Add($"getuser");
+                codeList.Add("getuser");
             }
             else if (type == 3)
             {
@@ -124,14 +124,14 @@ namespace FENDARIA
                 byte address = (byte)decimal.Truncate(ValueAddr.Value);
                 // Function 0x03 reads holding registers: start 0x000D (13), count 3, so the reply
                 // carries six data bytes.
-                byte[] data3 = new byte[]
+                byte[] request = new byte[]
                 {
                     address,0x03,0x00,0x0D,0x00,0x03,0x00,0x00
                 };
-                data3 = CRC16.AddCRC(data3);
-                serial.Port.Write(data3, 0, data3.Length);
+                request = CRC16.AddCRC(request);
+                serial.Port.Write(request, 0, request.Length);
                 Console.WriteLine("发送getDNum：" + ValueAddr.Value.ToString());
-                codeList.Add($"getDNum");
+                codeList.Add("getDNum");
             }
 
             // timer1 is null when the form loaded with the port closed.
@@ -176,13 +176,13 @@ namespace FENDARIA
                     && receiveData[0] == address
                     && receiveData[1] == 0x03)
                 {
-                    byte[] sd = new byte[receiveCount];
-                    Array.Copy(receiveData, 0, sd, 0, receiveCount);
+                    byte[] reply = new byte[receiveCount];
+                    Array.Copy(receiveData, 0, reply, 0, receiveCount);
                     receiveCount = 0;
                     receiveData = new byte[255];
                     if (!this.IsDisposed)
                     {
-                        dealReceiveData(sd);
+                        dealReceiveData(reply);
                     }
                 }
             }
@@ -197,14 +197,14 @@ namespace FENDARIA
                 }
                 else
                 {
-                    byte[] sd = new byte[receiveCount + chunk.Length];
-                    Array.Copy(receiveData, 0, sd, 0, receiveCount);
-                    Array.Copy(chunk, 0, sd, receiveCount, chunk.Length);
+                    byte[] reply = new byte[receiveCount + chunk.Length];
+                    Array.Copy(receiveData, 0, reply, 0, receiveCount);
+                    Array.Copy(chunk, 0, reply, receiveCount, chunk.Length);
                     receiveCount = 0;
                     receiveData = new byte[255];
                     if (!this.IsDisposed)
                     {
-                        dealReceiveData(sd);
+                        dealReceiveData(reply);
                     }
                 }
             }

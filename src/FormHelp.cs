@@ -7,7 +7,6 @@ namespace FENDARIA
 
     public class FormHelp : Form
     {
-        // Fields
         private IContainer components;
         private DataGridView dataGridView1;
         private Label LabelTop;
@@ -19,7 +18,6 @@ namespace FENDARIA
         private Label UpDateTime;
         private Label VersionValue;
 
-        // Constructors
         public FormHelp()
         {
             this.InitializeComponent();
@@ -29,7 +27,6 @@ namespace FENDARIA
             this.InitializeLanguage();
         }
 
-        // Methods
         private void InitializeLanguage( )
         {
             LanguageManager.SetLanguage( System.Threading.Thread.CurrentThread.CurrentUICulture.Name );
@@ -39,10 +36,10 @@ namespace FENDARIA
 
         private void FormHelp_Load(object sender, EventArgs e)
         {
-            this.CreateTabel();
+            this.CreateTable();
         }
 
-        private void CreateTabel()
+        private void CreateTable()
         {
             this.dataGridView1.Columns.Add("Addr", LanguageManager.GetString( "FormHelp_Columns_Addr" ) );
             // The \r\n puts the header on two lines, which shows because headers wrap and

@@ -109,8 +109,8 @@ namespace FENDARIA
             );
             this.chart1.Titles.Add(title);
 
-            this.chart1.Series.Add(CreateSerial("R", Color.Red));
-            this.chart1.Series.Add(CreateSerial("I", Color.Blue));
+            this.chart1.Series.Add(CreateSeries("R", Color.Red));
+            this.chart1.Series.Add(CreateSeries("I", Color.Blue));
 
             // Opens the view on the data span itself, leaving the axis margins outside the visible
             // range.
@@ -327,7 +327,7 @@ namespace FENDARIA
             }
         }
 
-        Series CreateSerial(string name, Color c)
+        Series CreateSeries(string name, Color c)
         {
             Series series = new Series();
             series.ChartType = SeriesChartType.Line;

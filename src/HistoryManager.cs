@@ -110,7 +110,7 @@ namespace FENDARIA
             var results = new List<DeviceHistoryRecord>();
             // Every month the range touches is included, even partially covered ones; BETWEEN
             // trims the rows.
-            var tableNames = GetMonthRange(start, end);
+            var months = GetMonthRange(start, end);
 
             lock (_lock)
             {
@@ -118,7 +118,7 @@ namespace FENDARIA
                 {
                     conn.Open();
 
-                    foreach (var tableDate in tableNames)
+                    foreach (var tableDate in months)
                     {
                         string tableName = $"history_{tableDate:yyyyMM}";
 
@@ -278,7 +278,7 @@ namespace FENDARIA
             // This tests whether a table exists, not whether it has rows. A month emptied by
             // DeleteDeviceDataInMonth is still listed.
             var result = new List<DateTime>();
-            var tableNames = GetMonthRange(start, end); // 生成月度时间段
+            var months = GetMonthRange(start, end); // 生成月度时间段
 
             lock (_lock)
             {
@@ -286,7 +286,7 @@ namespace FENDARIA
                 {
                     conn.Open();
 
-                    foreach (var tableDate in tableNames)
+                    foreach (var tableDate in months)
                     {
                         string tableName = GetTableName(tableDate); // 格式：history_yyyyMM
                         if (TableExists(conn, tableName))
@@ -302,7 +302,7 @@ namespace FENDARIA
         public List<int> GetMonthsWithDataReturnNumber(DateTime start, DateTime end)
         {
             var result = new List<int>();
-            var tableNames = GetMonthRange(start, end); // 生成月度时间段
+            var months = GetMonthRange(start, end); // 生成月度时间段
 
             lock (_lock)
             {
@@ -310,7 +310,7 @@ namespace FENDARIA
                 {
                     conn.Open();
 
-                    foreach (var tableDate in tableNames)
+                    foreach (var tableDate in months)
                     {
                         string tableName = GetTableName(tableDate); // 格式：history_yyyyMM
                         if (TableExists(conn, tableName))

@@ -23,10 +23,10 @@ namespace FENDARIA
 
         /// <summary>
         /// Must be called on a UI thread with a message loop, because the Windows Forms Timer ticks
-        /// through window messages. The form closes after timeStemp ms; 0 or less leaves it open
+        /// through window messages. The form closes after durationMs milliseconds; 0 or less leaves it open
         /// until the user closes it.
         /// </summary>
-        public static void ShowNonBlockingMessage(string message, int timeStemp = 3000)
+        public static void ShowNonBlockingMessage(string message, int durationMs = 3000)
         {
             try
             {
@@ -64,12 +64,12 @@ namespace FENDARIA
                 msgForm.Show();
 
                 //设置窗体多久自动关闭
-                if (timeStemp > 0)
+                if (durationMs > 0)
                 {
                     // 创建定时器
                     var timeCheck = new Timer
                     {
-                        Interval = timeStemp,
+                        Interval = durationMs,
                         Enabled = false
                     };
 
