@@ -1,6 +1,4 @@
 using System;
-using System.CodeDom;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -41,11 +39,11 @@ namespace FENDARIA
         }
         private void InitializeLanguage()
         {
-            // 2. 初始化语言设置
+            // 初始化语言设置
             var culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
             LanguageManager.SetLanguage(culture.Name);
             
-            // 3. 应用语言到所有控件
+            // 应用语言到所有控件
             LanguageManager.ApplyLanguageToForm(this);
         }
         private void Serial_PortStatusChanged(bool isOpen)
@@ -258,7 +256,7 @@ namespace FENDARIA
                     case "01":
                         // Resistance arrives in hundredths, so 1234 shows "12.34". A raw 50000 or
                         // more (500.00 and up) shows "OL".
-                        double resistance = dataWords[0] / (100.0);
+                        double resistance = dataWords[0] / 100.0;
                         RValue.Invoke((Action)(() =>
                         {
                             RValue.Text = resistance >= 500.0 ? "OL" : resistance.ToString("0.00");
@@ -269,10 +267,10 @@ namespace FENDARIA
                         // Current arrives in tenths, so 253 gives 25.3. The second word picks the
                         // unit: 1 means A and any other value means mA. This is why the current
                         // read asks for two registers.
-                        double current =dataWords[0] / (10.0);
+                        double current =dataWords[0] / 10.0;
                         IValue.Invoke((Action)(() =>
                         {
-                            if( dataWords[1] == (ushort)1)
+                            if( dataWords[1] == 1)
                             {
                                 IUnitValue.Text = "A";
                             }else
@@ -418,7 +416,7 @@ namespace FENDARIA
                 }else if(codeList[0] == "0203new")
                 {
                     byte[] newAddrBytes = Utils.decimalToUshortBytes(UpDownNewUrl.Value);
-                    Serial_SendData(2, newAddrBytes, (byte)0x06);
+                    Serial_SendData(2, newAddrBytes, 0x06);
                     codeList.Add("0206");
                   
                 }else if(codeList[0] == "0206")
@@ -481,7 +479,6 @@ namespace FENDARIA
             int.TryParse(ComboBoxOldUrl.Text, out address);
             byte add = Convert.ToByte(address);
 
-            byte[] newAddrBytes = Utils.decimalToUshortBytes(UpDownNewUrl.Value);
             // Step one of the address change: read register 2 at the old address ("0203") to
             // confirm it answers. ReplyTimer_Tick reports "not found" if it stays silent.
             Serial_SendData(2, new byte[] { 0x00, 0x01 }); //0x02是修改设备查询 

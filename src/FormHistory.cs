@@ -246,7 +246,7 @@ namespace FENDARIA
                     chartArea1.AxisX.ScaleView.Zoom(newMin, newMax);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // 防止意外错误
             }
@@ -310,7 +310,7 @@ namespace FENDARIA
                         mouseDownPoint = e.Location;
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     // 防止意外错误
                 }
@@ -389,9 +389,7 @@ namespace FENDARIA
             {
                 // The rows were cleared above, so numbering starts at 1.
                 int i = dataGridView1.Rows.Count;
-                String unit = string.Empty;
-
-                unit = record.Unit == 0 ? "mA" : "A";
+                string unit = record.Unit == 0 ? "mA" : "A";
 
                 // Resistance values of 205 or more are shown as "OL". Current is shown raw with
                 // its own unit, unlike the chart, which converts it to amps.

@@ -291,13 +291,13 @@ namespace FENDARIA
                 _deviceIndex = 0;
                 _commandIndex++;
                 end = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-                var difValue = ((int)(end - start));
+                var difValue = (int)(end - start);
 
                 var dif = 1000;
                 if (difValue < dif)
                 {
                     var time = dif - difValue;
-                    await Task.Delay((int)time);
+                    await Task.Delay(time);
                 }
                 // Wraps on the first device's command count.
                 if (_commandIndex >= _devices[0].Commands.Count)
@@ -493,7 +493,7 @@ namespace FENDARIA
             if (data.Length != 2)
                 return false;
 
-            if (_running == true)
+            if (_running)
             {
                 return false;
             }
@@ -642,8 +642,7 @@ namespace FENDARIA
                 return false;
 
             // 提取一帧
-            var tmpBuffer = buffer.Take(totalLength);
-            frame = tmpBuffer.ToArray();
+            frame = buffer.Take(totalLength).ToArray();
 
             // CRC校验
             ushort receivedCRC = (ushort)(frame[totalLength - 2] | (frame[totalLength - 1] << 8));
