@@ -718,8 +718,6 @@ namespace FENDARIA
         {
             // The last site is always removed, whatever panel was clicked, so the remaining
             // addresses stay contiguous from 1 to siteNum.
-            var label = sender as Label;
-            var index = (int)label.Tag;
             var result = MessageBox.Show(LanguageManager.GetString("Message_DelSite"),
                                 LanguageManager.GetString("Message_Notice"),
                                 MessageBoxButtons.YesNo,
@@ -889,7 +887,7 @@ namespace FENDARIA
             };
 
             //自绘Label边框
-            labelDUrl.Paint += label1_Paint;
+            labelDUrl.Paint += AddressLabel_Paint;
 
             button.Click += SubPanelButton_Click;
             labelDel.Click += DelPanel_Click;
@@ -968,7 +966,7 @@ namespace FENDARIA
         }
 
 
-        private void label1_Paint(object sender, PaintEventArgs e)
+        private void AddressLabel_Paint(object sender, PaintEventArgs e)
         {
             Label label = sender as Label;
             // 绘制一个边框

@@ -381,8 +381,8 @@ namespace FENDARIA
 
             // The picker's custom format is "yyyy-MM", so the split yields the year and then the
             // month.
-            string[] t = dateTimePicker1.Text.Split('-');
-            deviceHistoryRecords = historyManager.QueryByTimeRangeByYearAndMonth(int.Parse(t[0]), int.Parse(t[1]), address);
+            string[] yearMonth = dateTimePicker1.Text.Split('-');
+            deviceHistoryRecords = historyManager.QueryByTimeRangeByYearAndMonth(int.Parse(yearMonth[0]), int.Parse(yearMonth[1]), address);
             // 更新图表
             CreateChart();
             deviceHistoryRecords.ForEach(record =>
@@ -406,9 +406,9 @@ namespace FENDARIA
             {
                 deviceHistoryRecords.Clear();
                 dataGridView1.Rows.Clear();
-                string[] t = dateTimePicker1.Text.Split('-');
+                string[] yearMonth = dateTimePicker1.Text.Split('-');
                 // Deletes only this device's readings for the chosen month.
-                historyManager.DeleteDeviceDataInMonthNum(int.Parse(t[0]), int.Parse(t[1]), address);
+                historyManager.DeleteDeviceDataInMonthNum(int.Parse(yearMonth[0]), int.Parse(yearMonth[1]), address);
                 CreateChart();
             }
         }
@@ -446,9 +446,9 @@ namespace FENDARIA
             {
                 deviceHistoryRecords.Clear();
                 dataGridView1.Rows.Clear();
-                string[] t = dateTimePicker1.Text.Split('-');
+                string[] yearMonth = dateTimePicker1.Text.Split('-');
                 // Deletes the chosen month's readings for every device, not just this one.
-                historyManager.DeleteDataByYearAndMonth(int.Parse(t[0]), int.Parse(t[1]));
+                historyManager.DeleteDataByYearAndMonth(int.Parse(yearMonth[0]), int.Parse(yearMonth[1]));
                 CreateChart();
             }
         }
