@@ -328,8 +328,8 @@ namespace FENDARIA {
         }
 
         private void ButtonSetRAlarm_Click(object sender, EventArgs e) {
-            byte[] RAlarminput = Utils.decimalToUshortBytes(RAlarmValue.Value);
-            Serial_sendData(0x03, RAlarminput, true, 1000);
+            byte[] RAlarmInput = Utils.decimalToUshortBytes(RAlarmValue.Value);
+            Serial_sendData(0x03, RAlarmInput, true, 1000);
         }
 
         private void ButtonSetIAlarm_Click(object sender, EventArgs e) {
