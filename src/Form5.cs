@@ -189,8 +189,8 @@ namespace FENDARIA
                 {
                     return ;
                 }
-                // The tag is taken on the window's thread, as ReplyTimer_Tick takes it, so the two never
-                // take the same tag.
+                // The tag is taken on the window's thread, as ReplyTimer_Tick takes it, so the two
+                // never take the same tag.
                 string command = null;
                 this.Invoke((MethodInvoker)(() =>
                 {
@@ -353,8 +353,8 @@ namespace FENDARIA
         private void Form5_Load(object sender, EventArgs e)
         {
 
-            // With the port closed, this returns before replyTimer and pollingGet485Addr are created. Every
-            // button is locked, which keeps the handlers that use them from running.
+            // With the port closed, this returns before replyTimer and pollingGet485Addr are created.
+            // Every button is locked, which keeps the handlers that use them from running.
             if (!serial.IsOpen)
             {
                 MessageBox.Show(LanguageManager.GetString("Message_PortColse"));
@@ -406,8 +406,8 @@ namespace FENDARIA
             Console.WriteLine("codeList[0]:"+codeList.FirstOrDefault());
             if (codeList.Count > 0)
             {
-                // A tick means codeList[0] got no reply within replyTimer's 1000 ms interval. The tag
-                // decides which failure message or next step follows.
+                // A tick means codeList[0] got no reply within replyTimer's 1000 ms interval. The
+                // tag decides which failure message or next step follows.
                 if (codeList[0] == "0203")
                 {
 
@@ -510,8 +510,8 @@ namespace FENDARIA
                 serial.Port.Write(frame, 0, frame.Length);
             }catch( Exception ex)
             {
-                // A failed send is only logged. Callers still queue their tag and start replyTimer, so the
-                // failure shows up later as a timeout.
+                // A failed send is only logged. Callers still queue their tag and start replyTimer, so
+                // the failure shows up later as a timeout.
                 Console.WriteLine("发送byte错误："+ex.Message );
             }
         }

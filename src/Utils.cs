@@ -23,8 +23,8 @@ namespace FENDARIA
 
         /// <summary>
         /// Must be called on a UI thread with a message loop, because the Windows Forms Timer ticks
-        /// through window messages. The form closes after durationMs milliseconds; 0 or less leaves it open
-        /// until the user closes it.
+        /// through window messages. The form closes after durationMs milliseconds; 0 or less leaves
+        /// it open until the user closes it.
         /// </summary>
         public static void ShowNonBlockingMessage(string message, int durationMs = 3000)
         {
